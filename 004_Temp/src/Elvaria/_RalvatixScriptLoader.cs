@@ -1,0 +1,93 @@
+namespace Elvaria
+{
+    using Ralvatix.GraphicEngine;
+    using Ralvatix.GraphicEngine.Primitives;
+    using Ralvatix.Tools;
+    using Ralvatix.Tools.Logging;
+    using Ralvatix.Tools.Scripting;
+    using Ralvatix.Tools.Scripting.Arguments;
+    using Ralvatix.Tools.Scripting.EventsBasedScripting;
+    using System;
+    using System.Diagnostics;
+
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        RtfText Client;
+        ScriptModule Module;
+
+        EventProxy _OnOnTransformationText_Proxy;
+        RtfText _primitive; // local callable object
+        Ralvatix.GraphicEngine.Transformation Transformation_Text; // local callable object
+
+        Ralvatix.Tools.Binding.BoundValue _NearestToLightPenPointValue; // script variable (isReadableWrite = true)
+        public String NearestToLightPenPointValue { get { return (_NearestToLightPenPointValue == null) ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _NearestToLightPenPointValue.GetValue().AsString; } set { if (_NearestToLightPenPointValue != null) _NearestToLightPenPointValue.SetValue(new Ralvatix.Tools.AttributeValue(value)); } }
+        Ralvatix.Tools.Binding.BoundValue _IsLightPenSet; // script variable (isReadableWrite = true)
+        public Boolean IsLightPenSet { get { return (_IsLightPenSet == null) ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _IsLightPenSet.GetValue().AsBoolean; } set { if (_IsLightPenSet != null) _IsLightPenSet.SetValue(new Ralvatix.Tools.AttributeValue(value)); } }
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (RtfText)module.Client;
+
+            _NearestToLightPenPointValue = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4978c97b-c486-414c-ab20-4f6fe4358af3"));
+            _IsLightPenSet = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("5915ab15-c7b6-4b90-ba18-6b06ca70402f"));
+
+            _OnOnTransformationText_Proxy = new EventProxy(OnOnTransformationText);
+
+            _primitive = (RtfText)Module.Client.GetEventSourceInstance("_primitive");
+            Transformation_Text = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+
+            Transformation_Text.OnTransformation += _OnOnTransformationText_Proxy.OnEvent;
+            _StartUserCode();
+        }
+
+        public void _Stop()
+        {
+            _StopUserCode();
+            Transformation_Text.OnTransformation -= _OnOnTransformationText_Proxy.OnEvent;
+            _OnOnTransformationText_Proxy = null;
+
+            _primitive = null;
+            Transformation_Text = null;
+        }
+
+        void OnOnTransformationText(object sender, EventArgs e)
+        {
+            try
+            {
+                Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection
+                _InOutValuePairCollection = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
+                String _res = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(
+                /*$prefix_IEvent_Arg_Expression0$*/ Client.Text  /*IEvent_Arg_Expression0_suffix$*/, /*$prefix_Expression0$*/ _NearestToLightPenPointValue  /*Expression0_suffix$*/, /*$prefix_InOutValuePairCollection_Expression0$*/ _InOutValuePairCollection  /*InOutValuePairCollection_Expression0_suffix$*/, (IScriptModuleClient)Client, new Guid("29793f63-8d79-4f21-8a5e-1f58b7af7993"));
+                Client.Text = _res.ToString();
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+        #region Boilerplate code
+
+        private void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+
+        private void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+        #endregion
+    }
+}

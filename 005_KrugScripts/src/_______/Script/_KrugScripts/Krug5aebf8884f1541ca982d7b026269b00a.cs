@@ -1,0 +1,60 @@
+using Krug.Tools;
+using System;
+using System.Diagnostics;
+using Krug.Tools.Binding;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
+namespace Krug42f17d58e7144f7f98381d409b546802
+{
+
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        private RtfText Client;
+        private ScriptModule Module;
+        private RtfText _primitive = null;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (RtfText)module.Client;
+            _primitive =(RtfText)Module.Client.GetEventSourceInstance("_primitive");
+            _StartUserCode();
+        }
+        
+        public void _Stop()
+        {
+            _StopUserCode();
+            _primitive = null;
+         }
+        
+        private void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+        
+        private void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+
+    }
+    
+}

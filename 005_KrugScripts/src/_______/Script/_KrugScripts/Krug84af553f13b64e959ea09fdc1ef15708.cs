@@ -1,0 +1,60 @@
+using Krug.Tools;
+using System;
+using System.Diagnostics;
+using Krug.Tools.Binding;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
+namespace Krug508cf7742a6b4664be96366a6bd3e155
+{
+
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        private StrightLine Client;
+        private ScriptModule Module;
+        private StrightLine _primitive = null;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (StrightLine)module.Client;
+            _primitive =(StrightLine)Module.Client.GetEventSourceInstance("_primitive");
+            _StartUserCode();
+        }
+        
+        public void _Stop()
+        {
+            _StopUserCode();
+            _primitive = null;
+         }
+        
+        private void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+        
+        private void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+
+    }
+    
+}

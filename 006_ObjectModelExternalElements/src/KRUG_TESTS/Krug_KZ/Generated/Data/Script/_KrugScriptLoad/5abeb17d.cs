@@ -1,0 +1,125 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Plugins;
+using Krug.Tools.Collections;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Controls;
+using Krug.GraphicEngine.Reporting;
+using Krug.GraphicEngine.Reporting.Natives;
+using Krug.Tools.Enums;
+using Krug.Tools.Documents;
+using Krug.Tools.Times;
+using Krug.Tools.Units;
+using Krug.ObjectModel;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.Reports;
+using Krug.Tools.Binding;
+namespace Krugf4f5691ad566443781d2443f6f6d62c2
+{
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	{
+	    private Ellipse Client;
+	    ScriptModule Module;
+		EventProxy _OnOnTransformationFillBrush_Proxy;
+		Ellipse _primitive;
+        Transformation Transformation_FillBrush;
+	
+		BoundValue _Value;
+		public bool Value
+		{
+			get
+			{
+				if(_Value == null)
+					return default(bool);
+				return _Value.GetValue().AsBoolean;
+			}
+			set
+			{
+				if(_Value != null)
+					_Value.SetValue(new AttributeValue(value));
+			}
+		}
+	
+		public void _KrugScriptLoad(ScriptModule module)
+	    {
+	        Module = module;
+	        this.Client = (Ellipse) module.Client;
+			_Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("9a2290f0-ee57-4404-8892-f929833e7e21"));
+			_OnOnTransformationFillBrush_Proxy = new EventProxy(OnOnTransformationFillBrush);
+			_primitive = (Ellipse)Module.Client.GetEventSourceInstance("_primitive");
+            Transformation_FillBrush = (Transformation)Module.Client.GetEventSourceInstance("Transformation_FillBrush");
+            Transformation_FillBrush.OnTransformation += _OnOnTransformationFillBrush_Proxy.OnEvent;
+			_StartUserCode();
+		}
+	
+	    public void _Stop()
+	    {	
+	        _StopUserCode();
+            Transformation_FillBrush.OnTransformation -= _OnOnTransformationFillBrush_Proxy.OnEvent;
+            _OnOnTransformationFillBrush_Proxy = null;
+            _primitive = null;
+            Transformation_FillBrush = null;
+	    }
+	
+    
+	    
+		private void OnOnTransformationFillBrush(object sender, EventArgs e) {
+			try {
+				
+			var lut = new InOutValuePairCollection();
+			var ios = new AttributeValue(AttributeValue.TypeCode.String);
+			ios.AsObject = false;
+			var ion = new AttributeValue(AttributeValue.TypeCode.Int32);
+			ion.AsInt32 = 0;
+			lut.Add(new InOutValuePair(ios, ion));
+			var ios2 = new AttributeValue(AttributeValue.TypeCode.String);
+			ios2.AsObject = true;
+			var ion2 = new AttributeValue(AttributeValue.TypeCode.Int32);
+			ion2.AsInt32 = 1;
+			lut.Add(new InOutValuePair(ios2, ion2));
+			Krug.Tools.Colors.BrushX res9 = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret((Client).FillBrush, _Value, lut, Client, new Guid("31f6d5e3-86ae-4ca7-9add-a61f1b4a59a1"));
+			(Client).FillBrush =res9;
+
+			
+			} catch(Exception jf)
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, jf);
+			}
+		}
+	
+		private void _StartUserCode()
+		{
+			try
+			{
+	
+			}
+			catch(Exception e) 
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, e);
+			}
+		}
+	
+		private void _StopUserCode()
+		{
+			try
+			{
+	
+			}
+			catch(Exception e) 
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, e);
+			}	
+		}
+		
+	}
+	
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Reflection;
+using System.Diagnostics;
+
+using Ralvatix.Tools.Scripting;
+
+
+namespace Solvilor
+{
+	// Класс-загрузчик
+	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+    {
+		// Переменная, отображающая загружаемый примитив
+		private Ralvatix.GraphicEngine.Primitives.Rectangle Client = null;
+		
+		// Переменная, хранящая ссылку на загрузчик скриптов
+		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		
+		// Связанные объекты
+		private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive = null;
+
+		
+
+		// Скриптовая загрузка:
+		// 1. Разрешение и / или инициализация элементов и данных,
+		// 2. Подписка на события
+		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		{
+			// Сохраним переданное значение
+			Module = module;
+			
+			// Ссылка на скриптуемый объект
+			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+			
+			
+			// Инициализация связанных объектов
+			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			
+			// Пользовательская инициализация
+			_StartUserCode();
+		}
+
+		// Скриптовая выгрузка:
+		// 1. Отписка от событий
+		// 2. Освобождение ресурсов
+		public void _Stop()
+		{
+			// Пользовательский останов
+			_StopUserCode();
+		
+			// Освобождение ресурсов
+
+			_primitive = null;
+		}
+
+
+
+
+		// Пользовательская функция загрузки объекта
+		private void _StartUserCode()
+		{
+			try
+			{
+				
+			}
+			catch (System.Exception exception)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+			}
+		}
+
+		
+		// Пользовательская функция выгрузки объекта
+		private void _StopUserCode()
+		{
+			try
+			{
+				
+			}
+			catch (System.Exception exception)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+			}
+		}
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Diagnostics;
+
+using Ralvatix.Tools.Scripting;
+
+
+namespace Calmevia
+{
+	// Класс-загрузчик
+	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+    {
+		// Переменная, отображающая загружаемый примитив
+		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle Client = null;
+		
+		// Переменная, хранящая ссылку на загрузчик скриптов
+		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		
+		// Вспомогательные прокси-объекты обработки связанных событий
+		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy = null;
+		
+		// Связанные объекты
+		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle _primitive = null;
+		private Ralvatix.GraphicEngine.Transformation Transformation_Visibility = null;
+
+		
+		
+		// Значение привязки Value
+		private Ralvatix.Tools.Binding.BoundValue _Value = null;
+		
+ 		public bool Value
+		{
+			get
+			{ 
+				return (_Value != null)? _Value.GetValue().AsBoolean: new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 7).AsBoolean;
+			}
+			set
+			{
+				if (_Value != null) _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+			}
+		}
+		
+
+		// Скриптовая загрузка:
+		// 1. Разрешение и / или инициализация элементов и данных,
+		// 2. Подписка на события
+		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		{
+			// Сохраним переданное значение
+			Module = module;
+			
+			// Ссылка на скриптуемый объект
+			Client = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)module.Client;
+			
+			// Инициализация привязок модели
+			_Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue (new System.Guid("58d2d00f-c056-46b0-b893-8de046aabd38"));
+				
+			
+			// Подключение вспомогательных прокси-объектов
+			_OnOnTransformationVisibility_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(OnOnTransformationVisibility));
+			
+			// Инициализация связанных объектов
+			_primitive = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Transformation_Visibility = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
+			
+			// Подписка на события
+			Transformation_Visibility.OnTransformation += new System.EventHandler(_OnOnTransformationVisibility_Proxy.OnEvent);
+	
+			// Пользовательская инициализация
+			_StartUserCode();
+		}
+
+		// Скриптовая выгрузка:
+		// 1. Отписка от событий
+		// 2. Освобождение ресурсов
+		public void _Stop()
+		{
+			// Пользовательский останов
+			_StopUserCode();
+		
+			// Отписка от событий
+			Transformation_Visibility.OnTransformation -= new System.EventHandler(_OnOnTransformationVisibility_Proxy.OnEvent);
+		
+			// Освобождение ресурсов
+			_OnOnTransformationVisibility_Proxy = null;
+
+			_primitive = null;
+			Transformation_Visibility = null;	
+		}
+
+
+		// Обработчик независимого события модели: при преобразовании примитива
+		private void OnOnTransformationVisibility(object sender, System.EventArgs e)
+		{
+			try
+			{
+				
+				Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection keys = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection ();
+				Ralvatix.Tools.AttributeValue attributeValue1 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 11); 
+				attributeValue1.AsObject = 1;
+				Ralvatix.Tools.AttributeValue result1 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 3); 
+				result1.AsInt32 = 0;
+				keys.Add (new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue1, result1));
+				Ralvatix.Tools.AttributeValue attributeValue2 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 11); 
+				attributeValue2.AsObject = 0;
+				Ralvatix.Tools.AttributeValue result2 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 3); 
+				result2.AsInt32 = 1;
+				keys.Add (new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue2, result2));
+				Ralvatix.GraphicEngine.VisibilityX visibility = (Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression((Client).Visibility, _Value, keys, Client, new System.Guid("1c34569d-cab3-4463-853f-b25dbece5023")));
+				(Client).Visibility = visibility;
+				
+			}
+			catch (System.Exception exception)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+			}
+		}
+		
+
+		// Пользовательская функция загрузки объекта
+		private void _StartUserCode()
+		{
+			try
+			{
+				
+			}
+			catch (System.Exception exception)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+			}
+		}
+
+		
+		// Пользовательская функция выгрузки объекта
+		private void _StopUserCode()
+		{
+			try
+			{
+				
+			}
+			catch (System.Exception exception)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+			}
+		}
+    }
+}

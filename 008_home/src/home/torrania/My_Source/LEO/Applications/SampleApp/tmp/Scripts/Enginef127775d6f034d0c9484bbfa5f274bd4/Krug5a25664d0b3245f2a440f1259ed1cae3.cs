@@ -1,0 +1,51 @@
+using System;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.GraphicEngine.Core;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools.Logging;
+
+namespace Krug5a25664d0b3245f2a440f1259ed1cae3{
+	public sealed class _KrugScriptLoader: MarshalByRefObject, IStandartScript
+	{
+		public void _KrugScriptLoad(ScriptModule module)
+		{
+			Module = module;
+			Client = (Krug.GraphicEngine.Group)module.Client;
+			this._primitive = (Krug.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
+			_StartUserCode();
+		}
+		
+		public void _Stop()
+		{
+			_StopUserCode();
+			this._primitive = null;
+		}
+		
+		private void _StartUserCode()
+		{
+			try
+			{
+			}
+			catch(Exception ex)
+			{
+				Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex );
+			}
+		}
+		
+		private void _StopUserCode()
+		{
+			try
+			{
+			}
+			catch(Exception ex)
+			{
+				Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex );
+			}
+		}
+		private Krug.GraphicEngine.Group Client;
+		private ScriptModule Module;
+		   private Krug.GraphicEngine.Group _primitive;
+	}
+}

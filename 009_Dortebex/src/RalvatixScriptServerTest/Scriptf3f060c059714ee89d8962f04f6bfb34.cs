@@ -1,0 +1,104 @@
+namespace Valletor
+{
+    using Ralvatix.GraphicEngine;
+    using Ralvatix.GraphicEngine.Algorithms;
+    using Ralvatix.GraphicEngine.Algorithms.Reactions;
+    using Ralvatix.GraphicEngine.Primitives;
+    using Ralvatix.Model.WebContract;
+    using Ralvatix.Tools;
+    using Ralvatix.Tools.Binding;
+    using Ralvatix.Tools.Data;
+    using Ralvatix.Tools.Scripting;
+    using Ralvatix.Tools.Scripting.Arguments;
+    using Ralvatix.Tools.Scripting.EventsBasedScripting;
+    using Ralvatix.Tools.Scripting.ScriptElements;
+    using System;
+    using System.Diagnostics;
+    
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        private Rectangle Client;                               
+        private ScriptModule Module;                            
+        private EventProxy _OnReaction71740d12ec3c4e67a3bb1288e9b37b8a_Proxy;                
+        private Rectangle _primitive;              
+        private Reaction Reaction71740d12ec3c4e67a3bb1288e9b37b8a;                    
+        private BoundValue _UpperValue;                 
+        
+        public double UpperValue
+        {
+            get
+            {
+                if (_UpperValue == null) return new AttributeValue(AttributeValue.TypeCode.Double).AsDouble;
+                return _UpperValue.GetValue().AsDouble;
+            }
+            set
+            {
+                if (_UpperValue != null)_UpperValue.SetValue(new AttributeValue(value));
+            }
+        }
+        
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            try
+            {
+                this.Module = module;
+                this.Client = (Rectangle)module.Client;
+                _UpperValue = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("ea90e830-6597-4880-8bc4-58d968df5f2d"));
+                _OnReaction71740d12ec3c4e67a3bb1288e9b37b8a_Proxy = new EventProxy(OnReaction71740d12ec3c4e67a3bb1288e9b37b8a);
+                _primitive = (Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+                Reaction71740d12ec3c4e67a3bb1288e9b37b8a = (Reaction)Module.Client.GetEventSourceInstance("Reaction71740d12ec3c4e67a3bb1288e9b37b8a");
+                Reaction71740d12ec3c4e67a3bb1288e9b37b8a.ReactionStart += _OnReaction71740d12ec3c4e67a3bb1288e9b37b8a_Proxy.OnEvent;
+            }
+            catch (Exception ex)
+            {
+                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                return;
+            }
+            _StartUserCode();
+        }
+
+        public void _Stop()
+        {
+            _StopUserCode();
+
+            Reaction71740d12ec3c4e67a3bb1288e9b37b8a.ReactionStart -= _OnReaction71740d12ec3c4e67a3bb1288e9b37b8a_Proxy.OnEvent;
+            _OnReaction71740d12ec3c4e67a3bb1288e9b37b8a_Proxy = null;
+            _primitive = null;
+            Reaction71740d12ec3c4e67a3bb1288e9b37b8a = null;
+        }
+
+		private void OnReaction71740d12ec3c4e67a3bb1288e9b37b8a(object sender, EventArgs e)
+		{
+			try
+			{
+				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("af270485-4f65-4f6b-8541-553b44413460"));
+			}
+			catch(Exception error)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
+			}
+		}
+        
+        private void _StartUserCode()
+        {
+			try
+			{
+			}
+			catch(Exception ex)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+			}
+        }
+
+		private void _StopUserCode()
+        {
+			try
+			{
+			}
+			catch(Exception ex)
+			{
+				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+			}
+        }
+    }
+}
