@@ -1,60 +1,60 @@
 namespace Meldatec
 {
-	public sealed class _RalvatixScriptLoader :  System.MarshalByRefObject,   Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader :  System.MarshalByRefObject,   Krug.Tools.Scripting.IStandartScript
 	{
-		private Ralvatix.GraphicEngine.Primitives.RtfText Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
-		private Ralvatix.GraphicEngine.Primitives.RtfText _primitive;
-		private Ralvatix.GraphicEngine.Transformation Transformation_Text;
-		private Ralvatix.GraphicEngine.Transformation Transformation_Visibility;
-		private Ralvatix.Tools.Binding.BoundValue _Number9;
+		private Krug.GraphicEngine.Primitives.RtfText Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
+		private Krug.GraphicEngine.Primitives.RtfText _primitive;
+		private Krug.GraphicEngine.Transformation Transformation_Text;
+		private Krug.GraphicEngine.Transformation Transformation_Visibility;
+		private Krug.Tools.Binding.BoundValue _Number9;
 		public float Number9
 		{
 			get
 			{
 				if(_Number9 == null)
-					return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Single).AsSingle;
+					return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Single).AsSingle;
 				return _Number9.GetValue().AsSingle;
 			}
 			set
 			{
 				if(_Number9 != null)
-					_Number9.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Number9.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
-		private Ralvatix.Tools.Binding.BoundValue _Value;
+		private Krug.Tools.Binding.BoundValue _Value;
 		public bool Value
 		{
 			get
 			{
 				if(_Value == null)
-					return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+					return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 			set
 			{
 				if(_Value != null)
-					_Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Value.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
-		public void _RalvatixScriptLoad(
-			Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(
+			Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.RtfText)module.Client;
-			_Number9 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid(
+			Client = (Krug.GraphicEngine.Primitives.RtfText)module.Client;
+			_Number9 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid(
 				"95f05148-2d54-4e33-9a2f-3f72d22e8d25"));
-			_Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid(
+			_Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid(
 				"12771c67-3a07-40b3-91ba-81b570b3c495"));
-			_OnOnTransformationText_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationText);
-			_OnOnTransformationVisibility_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationVisibility);
-			_primitive = (Ralvatix.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
-			Transformation_Text = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
-			Transformation_Visibility = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
+			_OnOnTransformationText_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationText);
+			_OnOnTransformationVisibility_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationVisibility);
+			_primitive = (Krug.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
+			Transformation_Text = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+			Transformation_Visibility = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
 
 			this.Transformation_Text.OnTransformation += new
 				System.EventHandler(this._OnOnTransformationText_Proxy.OnEvent);
@@ -82,14 +82,14 @@ namespace Meldatec
 		{
 			try
 			{
-				Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairCollection = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
-				string newValue = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Number9,inOutValuePairCollection,
+				Krug.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairCollection = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+				string newValue = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Number9,inOutValuePairCollection,
 					 Client, new System.Guid("6e9e2943-6269-4a24-a4ef-f911e6838697"));
 				Client.Text = newValue.ToString();
 			}
 			catch(System.Exception Exception)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
 			}
 		}
 
@@ -97,26 +97,26 @@ namespace Meldatec
 		{
 			try
 			{
-				Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairCollection = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
-				Ralvatix.Tools.AttributeValue attributeValue_0 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Discrete);
+				Krug.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairCollection = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+				Krug.Tools.AttributeValue attributeValue_0 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Discrete);
 				attributeValue_0.AsObject = 0;
-				Ralvatix.Tools.AttributeValue attributeValue_1 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+				Krug.Tools.AttributeValue attributeValue_1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				attributeValue_1.AsInt32 = 0;
 				inOutValuePairCollection.Add(new 
-					Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue_0,attributeValue_1));
-				Ralvatix.Tools.AttributeValue attributeValue_2 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Discrete);
+					Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue_0,attributeValue_1));
+				Krug.Tools.AttributeValue attributeValue_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Discrete);
 				attributeValue_2.AsObject = 1;
-				Ralvatix.Tools.AttributeValue attributeValue_3 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+				Krug.Tools.AttributeValue attributeValue_3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				attributeValue_3.AsInt32 = 1;
 				inOutValuePairCollection.Add(new 
-					Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue_2,attributeValue_3));
-				Ralvatix.GraphicEngine.VisibilityX newValue = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, inOutValuePairCollection,
+					Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue_2,attributeValue_3));
+				Krug.GraphicEngine.VisibilityX newValue = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, inOutValuePairCollection,
 					Client, new System.Guid("20d554f2-8971-4224-a786-4fb0c39b7138"));
 				Client.Visibility = newValue;
 			}
 			catch(System.Exception Exception)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
 			}
 		}
 
@@ -129,7 +129,7 @@ void _StartUserCode()
 	}
 	catch(System.Exception Exception)
 	{
-		Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
+		Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
 	}
 }
 
@@ -141,7 +141,7 @@ void _StopUserCode()
 	}
 	catch(System.Exception Exception)
 	{
-		Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
+		Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
 	}
 }
 

@@ -1,27 +1,27 @@
 using System;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
 
 namespace Tordavio
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		ScriptModule Module;
-		Ralvatix.GraphicEngine.Primitives.Rectangle Client;
-		Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
+		Krug.GraphicEngine.Primitives.Rectangle Client;
+		Krug.GraphicEngine.Primitives.Rectangle _primitive;
 		
-		public void _RalvatixScriptLoad(ScriptModule module) 
+		public void _KrugScriptLoad(ScriptModule module) 
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
 			
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
 			
 			_StartUserCode();
 		}

@@ -1,23 +1,23 @@
 using System;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine.Algorithms;
 
 namespace Gallaza
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		ScriptModule Module;
-		Ralvatix.GraphicEngine.Group Client;
+		Krug.GraphicEngine.Group Client;
 		EventProxy _OnOnTransformationVisibility_Proxy;
-		Ralvatix.GraphicEngine.Group _primitive;
-		Ralvatix.GraphicEngine.Transformation Transformation_Visibility;
+		Krug.GraphicEngine.Group _primitive;
+		Krug.GraphicEngine.Transformation Transformation_Visibility;
 		BoundValue _Value = null;
 		
 		public bool Value
@@ -35,15 +35,15 @@ namespace Gallaza
 			}
 		}
 		
-		public void _RalvatixScriptLoad(ScriptModule module) 
+		public void _KrugScriptLoad(ScriptModule module) 
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Group)module.Client;
+			Client = (Krug.GraphicEngine.Group)module.Client;
 			
 			_Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("cd2749ab-0a9a-4c38-a53d-82a51fbc2169"));
 			_OnOnTransformationVisibility_Proxy = new EventProxy(new EventHandler(OnOnTransformationVisibility));
-			_primitive = (Ralvatix.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
-			Transformation_Visibility = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
+			_primitive = (Krug.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
+			Transformation_Visibility = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
 			Transformation_Visibility.OnTransformation += new EventHandler(_OnOnTransformationVisibility_Proxy.OnEvent);
 			
 			_StartUserCode();

@@ -1,27 +1,27 @@
 using System;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
 
 namespace Elderen
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		ScriptModule Module;
-		Ralvatix.GraphicEngine.Group Client;
-		Ralvatix.GraphicEngine.Group _primitive;
+		Krug.GraphicEngine.Group Client;
+		Krug.GraphicEngine.Group _primitive;
 		
-		public void _RalvatixScriptLoad(ScriptModule module) 
+		public void _KrugScriptLoad(ScriptModule module) 
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Group)module.Client;
+			Client = (Krug.GraphicEngine.Group)module.Client;
 			
-			_primitive = (Ralvatix.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
+			_primitive = (Krug.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
 			
 			_StartUserCode();
 		}

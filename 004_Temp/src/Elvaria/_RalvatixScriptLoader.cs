@@ -1,29 +1,29 @@
 namespace Elvaria
 {
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.GraphicEngine.Primitives;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.Arguments;
-    using Ralvatix.Tools.Scripting.EventsBasedScripting;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.Tools;
+    using Krug.Tools.Logging;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Scripting.EventsBasedScripting;
     using System;
     using System.Diagnostics;
 
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         RtfText Client;
         ScriptModule Module;
 
         EventProxy _OnOnTransformationText_Proxy;
         RtfText _primitive; // local callable object
-        Ralvatix.GraphicEngine.Transformation Transformation_Text; // local callable object
+        Krug.GraphicEngine.Transformation Transformation_Text; // local callable object
 
-        Ralvatix.Tools.Binding.BoundValue _NearestToLightPenPointValue; // script variable (isReadableWrite = true)
-        public String NearestToLightPenPointValue { get { return (_NearestToLightPenPointValue == null) ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _NearestToLightPenPointValue.GetValue().AsString; } set { if (_NearestToLightPenPointValue != null) _NearestToLightPenPointValue.SetValue(new Ralvatix.Tools.AttributeValue(value)); } }
-        Ralvatix.Tools.Binding.BoundValue _IsLightPenSet; // script variable (isReadableWrite = true)
-        public Boolean IsLightPenSet { get { return (_IsLightPenSet == null) ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _IsLightPenSet.GetValue().AsBoolean; } set { if (_IsLightPenSet != null) _IsLightPenSet.SetValue(new Ralvatix.Tools.AttributeValue(value)); } }
-        public void _RalvatixScriptLoad(ScriptModule module)
+        Krug.Tools.Binding.BoundValue _NearestToLightPenPointValue; // script variable (isReadableWrite = true)
+        public String NearestToLightPenPointValue { get { return (_NearestToLightPenPointValue == null) ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _NearestToLightPenPointValue.GetValue().AsString; } set { if (_NearestToLightPenPointValue != null) _NearestToLightPenPointValue.SetValue(new Krug.Tools.AttributeValue(value)); } }
+        Krug.Tools.Binding.BoundValue _IsLightPenSet; // script variable (isReadableWrite = true)
+        public Boolean IsLightPenSet { get { return (_IsLightPenSet == null) ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _IsLightPenSet.GetValue().AsBoolean; } set { if (_IsLightPenSet != null) _IsLightPenSet.SetValue(new Krug.Tools.AttributeValue(value)); } }
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;
@@ -34,7 +34,7 @@ namespace Elvaria
             _OnOnTransformationText_Proxy = new EventProxy(OnOnTransformationText);
 
             _primitive = (RtfText)Module.Client.GetEventSourceInstance("_primitive");
-            Transformation_Text = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+            Transformation_Text = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
 
             Transformation_Text.OnTransformation += _OnOnTransformationText_Proxy.OnEvent;
             _StartUserCode();
@@ -54,9 +54,9 @@ namespace Elvaria
         {
             try
             {
-                Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection
-                _InOutValuePairCollection = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
-                String _res = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(
+                Krug.GraphicEngine.Algorithms.InOutValuePairCollection
+                _InOutValuePairCollection = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+                String _res = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(
                 /*$prefix_IEvent_Arg_Expression0$*/ Client.Text  /*IEvent_Arg_Expression0_suffix$*/, /*$prefix_Expression0$*/ _NearestToLightPenPointValue  /*Expression0_suffix$*/, /*$prefix_InOutValuePairCollection_Expression0$*/ _InOutValuePairCollection  /*InOutValuePairCollection_Expression0_suffix$*/, (IScriptModuleClient)Client, new Guid("29793f63-8d79-4f21-8a5e-1f58b7af7993"));
                 Client.Text = _res.ToString();
             }

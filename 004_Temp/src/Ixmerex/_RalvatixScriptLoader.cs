@@ -1,21 +1,21 @@
 namespace Ixmerex
 {
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.ObjectModel.HistoricalService.Primitives.PrimitiveTrend;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.Tools.Scripting;
+    using Krug.GraphicEngine;
+    using Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend;
+    using Krug.Tools;
+    using Krug.Tools.Logging;
+    using Krug.Tools.Scripting;
     using System;
     using System.Diagnostics;
 
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         Trend Client;
         ScriptModule Module;
 
         Trend _primitive; // local callable object
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (Trend)module.Client;

@@ -1,22 +1,22 @@
 namespace Elnorel
 {
-    using Ralvatix.GraphicEngine.Primitives;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.EventsBasedScripting;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.Tools;
+    using Krug.Tools.Logging;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.EventsBasedScripting;
     using System;
     using System.Diagnostics;
 
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         VolumeRectangle Client;
         ScriptModule Module;
 
         EventProxy _OnOnTransformationIsInversion_Proxy;
         VolumeRectangle _primitive; // local callable object
-        Ralvatix.GraphicEngine.Transformation Transformation_IsInversion; // local callable object
-        public void _RalvatixScriptLoad(ScriptModule module)
+        Krug.GraphicEngine.Transformation Transformation_IsInversion; // local callable object
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (VolumeRectangle)module.Client;
@@ -24,7 +24,7 @@ namespace Elnorel
             _OnOnTransformationIsInversion_Proxy = new EventProxy(OnOnTransformationIsInversion);
 
             _primitive = (VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
-            Transformation_IsInversion = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_IsInversion");
+            Transformation_IsInversion = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_IsInversion");
 
             Transformation_IsInversion.OnTransformation += _OnOnTransformationIsInversion_Proxy.OnEvent;
             _StartUserCode();

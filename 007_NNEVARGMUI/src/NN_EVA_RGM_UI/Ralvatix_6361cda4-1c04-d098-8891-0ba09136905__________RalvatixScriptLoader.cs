@@ -6,18 +6,18 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Colors;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Resources;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Colors;
+using Krug.Tools.Logging;
+using Krug.Tools.Resources;
 
-using Ralvatix.GraphicEngine;
-using P=Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.GraphicEngine;
+using P=Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 
 
 using System.Drawing;
@@ -25,7 +25,7 @@ using System.Drawing;
 namespace Dormenix
 {
 	/// <summary>Класс, загружающий скрипт для графического примитива.</summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private P.RtfText Client = null;
 		private ScriptModule Module = null;
@@ -68,7 +68,7 @@ namespace Dormenix
 		#region Реализация IStandartScript
 
 		/// <summary>Метод, вызываемый при загрузке и запуске скрипта.</summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (P.RtfText)module.Client;
@@ -167,8 +167,8 @@ namespace Dormenix
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)8}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)7}));
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)9}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)8}));
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)10}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)9}));
-				Ralvatix.GraphicEngine.VisibilityX __Преобразователь = AlgorithmBasicTransformVisibilityX.FunctionExpression(((Ralvatix.GraphicEngine.Primitive)Client).Visibility, _Status_32Color, TransformationArguments, Client, new Guid("bd577732-5816-4e0b-961a-9094aebfcf5d"));
-				((Ralvatix.GraphicEngine.Primitive)Client).Visibility = (Ralvatix.GraphicEngine.VisibilityX)(__Преобразователь);
+				Krug.GraphicEngine.VisibilityX __Преобразователь = AlgorithmBasicTransformVisibilityX.FunctionExpression(((Krug.GraphicEngine.Primitive)Client).Visibility, _Status_32Color, TransformationArguments, Client, new Guid("bd577732-5816-4e0b-961a-9094aebfcf5d"));
+				((Krug.GraphicEngine.Primitive)Client).Visibility = (Krug.GraphicEngine.VisibilityX)(__Преобразователь);
 				return;
 			}
 			catch (Exception Error)

@@ -6,18 +6,18 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Colors;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Resources;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Colors;
+using Krug.Tools.Logging;
+using Krug.Tools.Resources;
 
-using Ralvatix.GraphicEngine;
-using P=Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.GraphicEngine;
+using P=Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 
 
 using System.Drawing;
@@ -25,7 +25,7 @@ using System.Drawing;
 namespace Lorleren
 {
 	/// <summary>Класс, загружающий скрипт для графического примитива.</summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private P.Rectangle Client = null;
 		private ScriptModule Module = null;
@@ -54,7 +54,7 @@ namespace Lorleren
 		#region Реализация IStandartScript
 
 		/// <summary>Метод, вызываемый при загрузке и запуске скрипта.</summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (P.Rectangle)module.Client;
@@ -94,8 +94,8 @@ namespace Lorleren
 				InOutValuePairCollection TransformationArguments = new InOutValuePairCollection();
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)0}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)0}));
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)1}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)1}));
-				Ralvatix.Tools.Colors.BrushX __Преобразователь = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(((Ralvatix.GraphicEngine.ClosedFigure)Client).FillBrush, _Value, TransformationArguments, Client, new Guid("1db71a4a-9995-4138-b0ad-03ffa1a1ae9c"));
-				((Ralvatix.GraphicEngine.ClosedFigure)Client).FillBrush = (Ralvatix.Tools.Colors.BrushX)(__Преобразователь);
+				Krug.Tools.Colors.BrushX __Преобразователь = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(((Krug.GraphicEngine.ClosedFigure)Client).FillBrush, _Value, TransformationArguments, Client, new Guid("1db71a4a-9995-4138-b0ad-03ffa1a1ae9c"));
+				((Krug.GraphicEngine.ClosedFigure)Client).FillBrush = (Krug.Tools.Colors.BrushX)(__Преобразователь);
 				return;
 			}
 			catch (Exception Error)

@@ -1,21 +1,21 @@
 namespace Galderix
 {
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.GraphicEngine.Algorithms;
-    using Ralvatix.GraphicEngine.Algorithms.Reactions;
-    using Ralvatix.GraphicEngine.Primitives;
-    using Ralvatix.Model.WebContract;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Data;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.Arguments;
-    using Ralvatix.Tools.Scripting.EventsBasedScripting;
-    using Ralvatix.Tools.Scripting.ScriptElements;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Algorithms;
+    using Krug.GraphicEngine.Algorithms.Reactions;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.Model.WebContract;
+    using Krug.Tools;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Data;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Scripting.EventsBasedScripting;
+    using Krug.Tools.Scripting.ScriptElements;
     using System;
     using System.Diagnostics;
     
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private Rectangle Client;                               
         private ScriptModule Module;                            
@@ -37,7 +37,7 @@ namespace Galderix
             }
         }
         
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             try
             {
@@ -51,7 +51,7 @@ namespace Galderix
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
                 return;
             }
             _StartUserCode();
@@ -75,7 +75,7 @@ namespace Galderix
 			}
 			catch(Exception error)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
 			}
 		}
         
@@ -86,7 +86,7 @@ namespace Galderix
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
 
@@ -97,7 +97,7 @@ namespace Galderix
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
     }

@@ -1,26 +1,26 @@
 namespace Syrobex
 {
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.GraphicEngine.Algorithms;
-    using Ralvatix.GraphicEngine.Primitives;
-    using Ralvatix.Model.WebContract;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Data;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.Arguments;
-    using Ralvatix.Tools.Scripting.EventsBasedScripting;
-    using Ralvatix.Tools.Scripting.ScriptElements;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Algorithms;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.Model.WebContract;
+    using Krug.Tools;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Data;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Scripting.EventsBasedScripting;
+    using Krug.Tools.Scripting.ScriptElements;
     using System;
     using System.Diagnostics;
     
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private RtfText Client;                                 
         private ScriptModule Module;                            
         private EventProxy _OnOnTransformationText_Proxy;                
         private RtfText _primitive;                      
-        private Ralvatix.GraphicEngine.Transformation Transformation_Text;                  
+        private Krug.GraphicEngine.Transformation Transformation_Text;                  
         private BoundValue _LightPenDrawTime;      
         
         public DateTime LightPenDrawTime
@@ -36,7 +36,7 @@ namespace Syrobex
             }
         }
         
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             try
             {
@@ -45,12 +45,12 @@ namespace Syrobex
                 _LightPenDrawTime = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("b1706842-47b1-400c-ba13-1d6b3737a16d"));
                 _OnOnTransformationText_Proxy = new EventProxy(OnOnTransformationText);
                 _primitive = (RtfText)Module.Client.GetEventSourceInstance("_primitive");
-                Transformation_Text = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+                Transformation_Text = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
                 Transformation_Text.OnTransformation += _OnOnTransformationText_Proxy.OnEvent;
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
                 return;
             }
             _StartUserCode();
@@ -76,7 +76,7 @@ namespace Syrobex
 			}
 			catch(Exception error)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
 			}
 		}
         
@@ -87,7 +87,7 @@ namespace Syrobex
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
 
@@ -98,7 +98,7 @@ namespace Syrobex
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
     }

@@ -1,28 +1,28 @@
 namespace Eltador
 {
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.GraphicEngine.Algorithms;
-    using Ralvatix.GraphicEngine.Algorithms.Reactions;
-    using Ralvatix.GraphicEngine.Primitives;
-    using Ralvatix.Model.WebContract;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Data;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.Arguments;
-    using Ralvatix.Tools.Scripting.EventsBasedScripting;
-    using Ralvatix.Tools.Scripting.ScriptElements;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Algorithms;
+    using Krug.GraphicEngine.Algorithms.Reactions;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.Model.WebContract;
+    using Krug.Tools;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Data;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Scripting.EventsBasedScripting;
+    using Krug.Tools.Scripting.ScriptElements;
     using System;
     using System.Diagnostics;
     
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private RtfText Client;                                 
         private ScriptModule Module;                            
         private EventProxy _OnOnTransformationText_Proxy;                
         private EventProxy _OnReaction3e46e4583485477da2626c5ad7522003_Proxy;                
         private RtfText _primitive;                      
-        private Ralvatix.GraphicEngine.Transformation Transformation_Text;                  
+        private Krug.GraphicEngine.Transformation Transformation_Text;                  
         private Reaction Reaction3e46e4583485477da2626c5ad7522003;                    
         private BoundValue _TimeWindowWidthInUnit;      
         
@@ -39,7 +39,7 @@ namespace Eltador
             }
         }
         
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             try
             {
@@ -49,14 +49,14 @@ namespace Eltador
                 _OnOnTransformationText_Proxy = new EventProxy(OnOnTransformationText);
                 _OnReaction3e46e4583485477da2626c5ad7522003_Proxy = new EventProxy(OnReaction3e46e4583485477da2626c5ad7522003);
                 _primitive = (RtfText)Module.Client.GetEventSourceInstance("_primitive");
-                Transformation_Text = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+                Transformation_Text = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
                 Reaction3e46e4583485477da2626c5ad7522003 = (Reaction)Module.Client.GetEventSourceInstance("Reaction3e46e4583485477da2626c5ad7522003");
                 Transformation_Text.OnTransformation += _OnOnTransformationText_Proxy.OnEvent;
                 Reaction3e46e4583485477da2626c5ad7522003.ReactionStart += _OnReaction3e46e4583485477da2626c5ad7522003_Proxy.OnEvent;
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
                 return;
             }
             _StartUserCode();
@@ -85,7 +85,7 @@ namespace Eltador
 			}
 			catch(Exception error)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace Eltador
 			}
 			catch(Exception error)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, error);
 			}
 		}
         
@@ -108,7 +108,7 @@ namespace Eltador
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
 
@@ -119,7 +119,7 @@ namespace Eltador
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
     }

@@ -1,22 +1,22 @@
 namespace Cyvoria
 {
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.GraphicEngine.Algorithms;
-    using Ralvatix.GraphicEngine.Primitives;
-    using Ralvatix.Model.WebContract;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Data;
-    using Ralvatix.Tools.Scripting;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Algorithms;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.Model.WebContract;
+    using Krug.Tools;
+    using Krug.Tools.Data;
+    using Krug.Tools.Scripting;
     using System;
     using System.Diagnostics;
     
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private Mnemoscheme Client;                             
         private ScriptModule Module;                            
         private Mnemoscheme _primitive;                           
         
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             try
             {
@@ -26,7 +26,7 @@ namespace Cyvoria
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
                 return;
             }
             _StartUserCode();
@@ -46,7 +46,7 @@ namespace Cyvoria
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
 
@@ -57,7 +57,7 @@ namespace Cyvoria
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
         }
     }

@@ -1,49 +1,49 @@
 using System;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.AlarmService.GraphicalElement;
-using Ralvatix.GraphicEngine;
-using Ralvatix.Client;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.DataExchange;
-using Ralvatix.GraphicEngine.DataExchange.Trends;
-using Ralvatix.GraphicEngine.DataExchange.Tables;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Primitives.Paths;
-using Ralvatix.GraphicEngine.Protocols;
-using Ralvatix.GraphicEngine.Protocols.Diagram;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.ObjectModel;
+using Krug.ObjectModel.AlarmService.GraphicalElement;
+using Krug.GraphicEngine;
+using Krug.Client;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.DataExchange;
+using Krug.GraphicEngine.DataExchange.Trends;
+using Krug.GraphicEngine.DataExchange.Tables;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Primitives.Paths;
+using Krug.GraphicEngine.Protocols;
+using Krug.GraphicEngine.Protocols.Diagram;
 using System.Windows.Forms;
-using Ralvatix.SCADA.Core;
+using Krug.SCADA.Core;
 
 
-using Ralvatix.Tools.Compression;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Logging.FileLogger;
-using Ralvatix.GraphicEngine.Clients;
+using Krug.Tools.Compression;
+using Krug.Tools.Logging;
+using Krug.Tools.Logging.FileLogger;
+using Krug.GraphicEngine.Clients;
 
 namespace Syvelor
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
-		private Ralvatix.ObjectModel.AlarmService.GraphicalElement.EventViewer Client;
+		private Krug.ObjectModel.AlarmService.GraphicalElement.EventViewer Client;
 		private ScriptModule Module;
 
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction1b9205f88a434264b4bf130c393c2278_Proxy;
-		private Ralvatix.ObjectModel.AlarmService.GraphicalElement.EventViewer _primitive;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction1b9205f88a434264b4bf130c393c2278;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction1b9205f88a434264b4bf130c393c2278_Proxy;
+		private Krug.ObjectModel.AlarmService.GraphicalElement.EventViewer _primitive;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction1b9205f88a434264b4bf130c393c2278;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			this.Client = (EventViewer) module.Client;
 
-			this._OnReaction1b9205f88a434264b4bf130c393c2278_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction1b9205f88a434264b4bf130c393c2278));
+			this._OnReaction1b9205f88a434264b4bf130c393c2278_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction1b9205f88a434264b4bf130c393c2278));
 			this._primitive = (EventViewer) Module.Client.GetEventSourceInstance("_primitive");
-			this.Reaction1b9205f88a434264b4bf130c393c2278 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction) Module.Client.GetEventSourceInstance("Reaction1b9205f88a434264b4bf130c393c2278");
+			this.Reaction1b9205f88a434264b4bf130c393c2278 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction) Module.Client.GetEventSourceInstance("Reaction1b9205f88a434264b4bf130c393c2278");
 
 			this.Reaction1b9205f88a434264b4bf130c393c2278.ReactionStart += new System.EventHandler(_OnReaction1b9205f88a434264b4bf130c393c2278_Proxy.OnEvent);
 
@@ -70,7 +70,7 @@ AlgorithmEventsProtocol.FunctionExpression(this.Client, new System.Guid("f4aba26
 
 }catch(Exception ex)
 {
-Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 }
 }
 #line default
@@ -87,7 +87,7 @@ Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Wa
 			}
 			catch(Exception e)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
 					0, e);
 			}
 		}
@@ -103,7 +103,7 @@ Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Wa
 			}
 			catch(Exception e)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
 					0, e);
 			}
 		}

@@ -1,40 +1,40 @@
 using System;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.AlarmService.GraphicalElement;
-using Ralvatix.GraphicEngine;
-using Ralvatix.Client;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.DataExchange;
-using Ralvatix.GraphicEngine.DataExchange.Trends;
-using Ralvatix.GraphicEngine.DataExchange.Tables;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Primitives.Paths;
-using Ralvatix.GraphicEngine.Protocols;
-using Ralvatix.GraphicEngine.Protocols.Diagram;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.ObjectModel;
+using Krug.ObjectModel.AlarmService.GraphicalElement;
+using Krug.GraphicEngine;
+using Krug.Client;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.DataExchange;
+using Krug.GraphicEngine.DataExchange.Trends;
+using Krug.GraphicEngine.DataExchange.Tables;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Primitives.Paths;
+using Krug.GraphicEngine.Protocols;
+using Krug.GraphicEngine.Protocols.Diagram;
 using System.Windows.Forms;
-using Ralvatix.SCADA.Core;
+using Krug.SCADA.Core;
 
 
-using Ralvatix.Tools.Compression;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Logging.FileLogger;
-using Ralvatix.GraphicEngine.Clients;
+using Krug.Tools.Compression;
+using Krug.Tools.Logging;
+using Krug.Tools.Logging.FileLogger;
+using Krug.GraphicEngine.Clients;
 
 namespace Belnelix
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
-		private Ralvatix.GraphicEngine.Mnemoscheme Client;
+		private Krug.GraphicEngine.Mnemoscheme Client;
 		private ScriptModule Module;
 
-		private Ralvatix.GraphicEngine.Mnemoscheme _primitive;
+		private Krug.GraphicEngine.Mnemoscheme _primitive;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			this.Client = (Mnemoscheme) module.Client;
@@ -63,7 +63,7 @@ namespace Belnelix
 			}
 			catch(Exception e)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
 					0, e);
 			}
 		}
@@ -79,7 +79,7 @@ namespace Belnelix
 			}
 			catch(Exception e)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,
 					0, e);
 			}
 		}

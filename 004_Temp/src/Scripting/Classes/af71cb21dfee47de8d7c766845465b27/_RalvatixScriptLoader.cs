@@ -1,24 +1,24 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.Algorithms.Checkers;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Algorithms.Checkers;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.Windows.Controls;
-using Ralvatix.Windows;
-using Ralvatix.Tools.Geometry.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.GraphicEngine;
+using Krug.Windows.Controls;
+using Krug.Windows;
+using Krug.Tools.Geometry.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using System.Reflection;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.ARS.Expressions;
-using Ralvatix.Tools.Scripting.ARS.Writers;
-using Ralvatix.Tools.Scripting.Scriptable.Items;
-using Ralvatix.Tools.Scripting.Scriptable;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.HistoricalService.ServiceSecurityContext;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.ARS.Expressions;
+using Krug.Tools.Scripting.ARS.Writers;
+using Krug.Tools.Scripting.Scriptable.Items;
+using Krug.Tools.Scripting.Scriptable;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.HistoricalService.ServiceSecurityContext;
 
 // Любые пользовательские using(а) необходимо
 // указывать выше
@@ -30,25 +30,25 @@ namespace Galsanex
 	/// кода пользовательских сценариев. Изменение данного кода не рекомендуется, так как они будут утеряны при
 	/// повторной компилляции скрипта.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Used Sources
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle Client;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle Client;
 		private ScriptModule Module;
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle _primitive;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle _primitive;
 		#endregion
 
 		#region Код клиента, вводимый в функции
 		#endregion
 
 		#region Свойства связанные с клиентом, получающие и устанавливающие некоторые его параметры(свойства, привязка которых динамическая) 
-		private Ralvatix.Tools.Binding.BoundValue _IsLightPenMode;
+		private Krug.Tools.Binding.BoundValue _IsLightPenMode;
 		/// <returns>Получение значения</returns>        
 		public bool IsLightPenMode
 		{
 			get
 			{
-				if (_IsLightPenMode == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; 
+				if (_IsLightPenMode == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; 
 				else return _IsLightPenMode.GetValue().AsBoolean;
 			}
 		}
@@ -60,12 +60,12 @@ namespace Galsanex
 		/// Метод будет вызван при инициализации сценария
 		/// </summary>
 		/// <param name="module">Среда исполнения</param>
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)module.Client;			
+			Client = (Krug.GraphicEngine.Primitives.VolumeRectangle)module.Client;			
 			_IsLightPenMode = ((ArgumentEngineWithBoundValues) Module.ArgumentEngine).GetBoundValue(new Guid("832810a6-5159-4c38-aa82-66da0921ef82"));
-			_primitive = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
+			_primitive = (Krug.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
 			_StartUserCode();
 		}
 		/// <summary>
@@ -90,7 +90,7 @@ namespace Galsanex
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}
@@ -105,7 +105,7 @@ namespace Galsanex
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}

@@ -1,24 +1,24 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.Algorithms.Checkers;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Algorithms.Checkers;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.Windows.Controls;
-using Ralvatix.Windows;
-using Ralvatix.Tools.Geometry.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.GraphicEngine;
+using Krug.Windows.Controls;
+using Krug.Windows;
+using Krug.Tools.Geometry.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using System.Reflection;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.ARS.Expressions;
-using Ralvatix.Tools.Scripting.ARS.Writers;
-using Ralvatix.Tools.Scripting.Scriptable.Items;
-using Ralvatix.Tools.Scripting.Scriptable;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.HistoricalService.ServiceSecurityContext;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.ARS.Expressions;
+using Krug.Tools.Scripting.ARS.Writers;
+using Krug.Tools.Scripting.Scriptable.Items;
+using Krug.Tools.Scripting.Scriptable;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.HistoricalService.ServiceSecurityContext;
 
 // Любые пользовательские using(а) необходимо
 // указывать выше
@@ -30,17 +30,17 @@ namespace Evdetor
 	/// кода пользовательских сценариев. Изменение данного кода не рекомендуется, так как они будут утеряны при
 	/// повторной компилляции скрипта.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Used Sources
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle Client;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle Client;
 		private ScriptModule Module;
 		/// <summary>
 		/// Переменные для работы механизма событий
 		/// </summary>
 		private EventProxy _OnReaction1ba2285be0834f7eb47076218b006adf_Proxy;
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle _primitive;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction1ba2285be0834f7eb47076218b006adf;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle _primitive;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction1ba2285be0834f7eb47076218b006adf;
 		#endregion
 
 		#region Код клиента, вводимый в функции
@@ -53,13 +53,13 @@ namespace Evdetor
 		/// Метод будет вызван при инициализации сценария
 		/// </summary>
 		/// <param name="module">Среда исполнения</param>
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)module.Client;			
+			Client = (Krug.GraphicEngine.Primitives.VolumeRectangle)module.Client;			
 			_OnReaction1ba2285be0834f7eb47076218b006adf_Proxy = new EventProxy(OnReaction1ba2285be0834f7eb47076218b006adf);
-			_primitive = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
-			Reaction1ba2285be0834f7eb47076218b006adf = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction1ba2285be0834f7eb47076218b006adf");
+			_primitive = (Krug.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Reaction1ba2285be0834f7eb47076218b006adf = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction1ba2285be0834f7eb47076218b006adf");
 			Reaction1ba2285be0834f7eb47076218b006adf.ReactionStart +=new EventHandler(_OnReaction1ba2285be0834f7eb47076218b006adf_Proxy.OnEvent);
 			_StartUserCode();
 		}
@@ -85,7 +85,7 @@ namespace Evdetor
 			catch(Exception ex)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 #endif
 			}
 		}
@@ -102,7 +102,7 @@ namespace Evdetor
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}
@@ -117,7 +117,7 @@ namespace Evdetor
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}

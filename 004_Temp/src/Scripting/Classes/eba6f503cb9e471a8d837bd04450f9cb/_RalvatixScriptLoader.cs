@@ -1,24 +1,24 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.Algorithms.Checkers;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Algorithms.Checkers;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.Windows.Controls;
-using Ralvatix.Windows;
-using Ralvatix.Tools.Geometry.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.GraphicEngine;
+using Krug.Windows.Controls;
+using Krug.Windows;
+using Krug.Tools.Geometry.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using System.Reflection;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.ARS.Expressions;
-using Ralvatix.Tools.Scripting.ARS.Writers;
-using Ralvatix.Tools.Scripting.Scriptable.Items;
-using Ralvatix.Tools.Scripting.Scriptable;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.HistoricalService.ServiceSecurityContext;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.ARS.Expressions;
+using Krug.Tools.Scripting.ARS.Writers;
+using Krug.Tools.Scripting.Scriptable.Items;
+using Krug.Tools.Scripting.Scriptable;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.HistoricalService.ServiceSecurityContext;
 
 // Любые пользовательские using(а) необходимо
 // указывать выше
@@ -30,12 +30,12 @@ namespace Fenlevio
 	/// кода пользовательских сценариев. Изменение данного кода не рекомендуется, так как они будут утеряны при
 	/// повторной компилляции скрипта.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Used Sources
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle Client;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle Client;
 		private ScriptModule Module;
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle _primitive;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle _primitive;
 		#endregion
 
 
@@ -44,11 +44,11 @@ namespace Fenlevio
 		/// Метод будет вызван при инициализации сценария
 		/// </summary>
 		/// <param name="module">Среда исполнения</param>
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)module.Client;			
-			_primitive = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Client = (Krug.GraphicEngine.Primitives.VolumeRectangle)module.Client;			
+			_primitive = (Krug.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
 			_StartUserCode();
 		}
 		/// <summary>
@@ -73,7 +73,7 @@ namespace Fenlevio
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}
@@ -88,7 +88,7 @@ namespace Fenlevio
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}

@@ -1,24 +1,24 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.Algorithms.Checkers;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Algorithms.Checkers;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.Windows.Controls;
-using Ralvatix.Windows;
-using Ralvatix.Tools.Geometry.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.GraphicEngine;
+using Krug.Windows.Controls;
+using Krug.Windows;
+using Krug.Tools.Geometry.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using System.Reflection;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.ARS.Expressions;
-using Ralvatix.Tools.Scripting.ARS.Writers;
-using Ralvatix.Tools.Scripting.Scriptable.Items;
-using Ralvatix.Tools.Scripting.Scriptable;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.HistoricalService.ServiceSecurityContext;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.ARS.Expressions;
+using Krug.Tools.Scripting.ARS.Writers;
+using Krug.Tools.Scripting.Scriptable.Items;
+using Krug.Tools.Scripting.Scriptable;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.HistoricalService.ServiceSecurityContext;
 
 // Любые пользовательские using(а) необходимо
 // указывать выше
@@ -30,35 +30,35 @@ namespace Telvira
 	/// кода пользовательских сценариев. Изменение данного кода не рекомендуется, так как они будут утеряны при
 	/// повторной компилляции скрипта.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Used Sources
-		private Ralvatix.GraphicEngine.Primitives.Rectangle Client;
+		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;
 		/// <summary>
 		/// Переменные для работы механизма событий
 		/// </summary>
 		private EventProxy _OnReaction3cf0c3f2a3064fcca36f7dc9c3963002_Proxy;
-		private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction3cf0c3f2a3064fcca36f7dc9c3963002;
+		private Krug.GraphicEngine.Primitives.Rectangle _primitive;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction3cf0c3f2a3064fcca36f7dc9c3963002;
 		#endregion
 
 		#region Код клиента, вводимый в функции
 		#endregion
 
 		#region Свойства связанные с клиентом, получающие и устанавливающие некоторые его параметры(свойства, привязка которых динамическая) 
-		private Ralvatix.Tools.Binding.BoundValue _UpperValue;
+		private Krug.Tools.Binding.BoundValue _UpperValue;
 		/// <value>Установка значения</value>        
 		/// <returns>Получение значения</returns>        
 		public double UpperValue
 		{
 			get
 			{
-				if (_UpperValue == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Double).AsDouble; 
+				if (_UpperValue == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Double).AsDouble; 
 				else return _UpperValue.GetValue().AsDouble;
 			}
 			set
-			{				if (_UpperValue != null) _UpperValue.SetValue(new Ralvatix.Tools.AttributeValue(value));
+			{				if (_UpperValue != null) _UpperValue.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		#endregion
@@ -69,14 +69,14 @@ namespace Telvira
 		/// Метод будет вызван при инициализации сценария
 		/// </summary>
 		/// <param name="module">Среда исполнения</param>
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;			
+			Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;			
 			_UpperValue = ((ArgumentEngineWithBoundValues) Module.ArgumentEngine).GetBoundValue(new Guid("0462744f-c078-4ad2-9a88-8818f4b6f0e3"));
 			_OnReaction3cf0c3f2a3064fcca36f7dc9c3963002_Proxy = new EventProxy(OnReaction3cf0c3f2a3064fcca36f7dc9c3963002);
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
-			Reaction3cf0c3f2a3064fcca36f7dc9c3963002 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction3cf0c3f2a3064fcca36f7dc9c3963002");
+			_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Reaction3cf0c3f2a3064fcca36f7dc9c3963002 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction3cf0c3f2a3064fcca36f7dc9c3963002");
 			Reaction3cf0c3f2a3064fcca36f7dc9c3963002.ReactionStart +=new EventHandler(_OnReaction3cf0c3f2a3064fcca36f7dc9c3963002_Proxy.OnEvent);
 			_StartUserCode();
 		}
@@ -98,11 +98,11 @@ namespace Telvira
 		{
 			try
 			{
-Ralvatix.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("3b6059f6-3153-481c-af21-97d8201e87c6")); }
+Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("3b6059f6-3153-481c-af21-97d8201e87c6")); }
 			catch(Exception ex)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 #endif
 			}
 		}
@@ -119,7 +119,7 @@ Ralvatix.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpress
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}
@@ -134,7 +134,7 @@ Ralvatix.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpress
 			catch(Exception e)
 			{
 #if TRACE
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
 #endif
 			}
 		}

@@ -3,42 +3,42 @@
 using System;
 using System.Diagnostics;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Geometry;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Geometry;
 
-using Ralvatix.Storage;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Alarms;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.ProjectLibrary;
-using Ralvatix.ObjectModel.AlarmService;
+using Krug.Storage;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Alarms;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.ProjectLibrary;
+using Krug.ObjectModel.AlarmService;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Algorithms.Blinks;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.Algorithms.Animations;
-using Ralvatix.GraphicEngine.Algorithms.Behaviours;
-using Ralvatix.GraphicEngine.Algorithms.ColorSelectors;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Blinks;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Algorithms.Animations;
+using Krug.GraphicEngine.Algorithms.Behaviours;
+using Krug.GraphicEngine.Algorithms.ColorSelectors;
 
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms.Layouts;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms.Layouts;
 
-using Ralvatix.SCADA.Core.Desktops;
+using Krug.SCADA.Core.Desktops;
 
-using Ralvatix.GraphicEngine.Data;
+using Krug.GraphicEngine.Data;
 
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.AlarmService.Interaction;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.AlarmService.Interaction;
 
 
 namespace Valdavo
 {
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private RtfText Client;
 
@@ -46,7 +46,7 @@ namespace Valdavo
 
         private RtfText _primitive;
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;

@@ -2,39 +2,39 @@ using System;
 using System.Reflection;
 using System.Diagnostics;
 
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 
 namespace Dalnotec
 {
 	// Класс-загрузчик
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
 		// Переменная, отображающая загружаемый примитив
-		private Ralvatix.GraphicEngine.Primitives.Rectangle Client = null;
+		private Krug.GraphicEngine.Primitives.Rectangle Client = null;
 		
 		// Переменная, хранящая ссылку на загрузчик скриптов
-		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		private Krug.Tools.Scripting.ScriptModule Module = null;
 		
 		// Связанные объекты
-		private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive = null;
+		private Krug.GraphicEngine.Primitives.Rectangle _primitive = null;
 
 		
 
 		// Скриптовая загрузка:
 		// 1. Разрешение и / или инициализация элементов и данных,
 		// 2. Подписка на события
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			// Сохраним переданное значение
 			Module = module;
 			
 			// Ссылка на скриптуемый объект
-			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
 			
 			
 			// Инициализация связанных объектов
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
 			
 			// Пользовательская инициализация
 			_StartUserCode();
@@ -65,7 +65,7 @@ namespace Dalnotec
 			}
 			catch (System.Exception exception)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace Dalnotec
 			}
 			catch (System.Exception exception)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
 			}
 		}
     }

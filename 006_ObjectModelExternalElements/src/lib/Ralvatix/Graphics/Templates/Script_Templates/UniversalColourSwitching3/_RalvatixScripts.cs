@@ -3,41 +3,41 @@ using System.Data;
 using System.Reflection;
 using System.Diagnostics;
 
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 
 namespace Elrezo
 {
 	// Класс-загрузчик
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
 		// Переменная, отображающая загружаемый примитив
-		private Ralvatix.GraphicEngine.Primitives.Rectangle Client = null;
+		private Krug.GraphicEngine.Primitives.Rectangle Client = null;
 		
 		// Переменная, хранящая ссылку на загрузчик скриптов
-		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		private Krug.Tools.Scripting.ScriptModule Module = null;
 		
 		// Вспомогательные прокси-объекты обработки связанных событий
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy = null;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy = null;
 		
 		// Связанные объекты
-		private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive = null;
-		private Ralvatix.GraphicEngine.Transformation Transformation_Visibility = null;
+		private Krug.GraphicEngine.Primitives.Rectangle _primitive = null;
+		private Krug.GraphicEngine.Transformation Transformation_Visibility = null;
 
 		
 		
 		// Значение привязки Value
-		private Ralvatix.Tools.Binding.BoundValue _Value = null;
+		private Krug.Tools.Binding.BoundValue _Value = null;
 		
  		public bool Value
 		{
 			get
 			{ 
-				return (_Value != null)? _Value.GetValue().AsBoolean: new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 7).AsBoolean;
+				return (_Value != null)? _Value.GetValue().AsBoolean: new Krug.Tools.AttributeValue ((Krug.Tools.AttributeValue.TypeCode) 7).AsBoolean;
 			}
 			set
 			{
-				if (_Value != null) _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Value != null) _Value.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		
@@ -45,24 +45,24 @@ namespace Elrezo
 		// Скриптовая загрузка:
 		// 1. Разрешение и / или инициализация элементов и данных,
 		// 2. Подписка на события
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			// Сохраним переданное значение
 			Module = module;
 			
 			// Ссылка на скриптуемый объект
-			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
 			
 			// Инициализация привязок модели
-			_Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue (new System.Guid("3f6ba866-870d-42b4-996c-28959dab5cdf"));
+			_Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue (new System.Guid("3f6ba866-870d-42b4-996c-28959dab5cdf"));
 				
 			
 			// Подключение вспомогательных прокси-объектов
-			_OnOnTransformationVisibility_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(OnOnTransformationVisibility));
+			_OnOnTransformationVisibility_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(OnOnTransformationVisibility));
 			
 			// Инициализация связанных объектов
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
-			Transformation_Visibility = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
+			_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Transformation_Visibility = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
 			
 			// Подписка на события
 			Transformation_Visibility.OnTransformation += new System.EventHandler(_OnOnTransformationVisibility_Proxy.OnEvent);
@@ -96,24 +96,24 @@ namespace Elrezo
 			try
 			{
 				
-				Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection keys = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection ();
-				Ralvatix.Tools.AttributeValue attributeValue1 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 11); 
+				Krug.GraphicEngine.Algorithms.InOutValuePairCollection keys = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection ();
+				Krug.Tools.AttributeValue attributeValue1 = new Krug.Tools.AttributeValue ((Krug.Tools.AttributeValue.TypeCode) 11); 
 				attributeValue1.AsObject = 1;
-				Ralvatix.Tools.AttributeValue result1 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 3); 
+				Krug.Tools.AttributeValue result1 = new Krug.Tools.AttributeValue ((Krug.Tools.AttributeValue.TypeCode) 3); 
 				result1.AsInt32 = 0;
-				keys.Add (new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue1, result1));
-				Ralvatix.Tools.AttributeValue attributeValue2 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 11); 
+				keys.Add (new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue1, result1));
+				Krug.Tools.AttributeValue attributeValue2 = new Krug.Tools.AttributeValue ((Krug.Tools.AttributeValue.TypeCode) 11); 
 				attributeValue2.AsObject = 0;
-				Ralvatix.Tools.AttributeValue result2 = new Ralvatix.Tools.AttributeValue ((Ralvatix.Tools.AttributeValue.TypeCode) 3); 
+				Krug.Tools.AttributeValue result2 = new Krug.Tools.AttributeValue ((Krug.Tools.AttributeValue.TypeCode) 3); 
 				result2.AsInt32 = 1;
-				keys.Add (new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue2, result2));
-				Ralvatix.GraphicEngine.VisibilityX visibility = (Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression((Client).Visibility, _Value, keys, Client, new System.Guid("11cfde5d-67ce-465f-a24f-97eb7e209680")));
+				keys.Add (new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue2, result2));
+				Krug.GraphicEngine.VisibilityX visibility = (Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression((Client).Visibility, _Value, keys, Client, new System.Guid("11cfde5d-67ce-465f-a24f-97eb7e209680")));
 				(Client).Visibility = visibility;
 				
 			}
 			catch (System.Exception exception)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
 			}
 		}
 		
@@ -127,7 +127,7 @@ namespace Elrezo
 			}
 			catch (System.Exception exception)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
 			}
 		}
 
@@ -141,7 +141,7 @@ namespace Elrezo
 			}
 			catch (System.Exception exception)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exception);
 			}
 		}
     }
