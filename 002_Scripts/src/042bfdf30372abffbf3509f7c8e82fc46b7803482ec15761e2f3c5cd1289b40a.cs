@@ -113,7 +113,7 @@ namespace Renravex
 	public void _KrugScriptLoad(ScriptModule module)
 	{
 		Module = module;
-		Client = module.Client;
+		Client = (ScriptDescriptor)module.Client;
 		var argumentEngine = (ArgumentEngineWithBoundValues)Module.ArgumentEngine;
 		_Quality = argumentEngine.GetBoundValue(new Guid("231653e0-b55a-4aa2-8f11-f3f2a8a38022"));
 		_StopOpros = argumentEngine.GetBoundValue(new Guid("6dc5fc4a-aa1e-42c0-99a8-27f094a29842"));
@@ -356,7 +356,7 @@ namespace Renravex
 				}
 			}
 
-			if ((On_32Almhh
+			if (!(On_32Almhh
 				|| On_32Almll
 				|| On_32Almh
 				|| On_32Alml

@@ -1,9 +1,14 @@
 // Stands in for the Krug runtime's object model: tag access for handlers and the alarm service.
 // Services with no result for the script write one line naming the call to Log.System.
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using Krug.GraphicEngine;
 using Krug.Tools;
+using Krug.Tools.Binding;
 using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
 
 namespace Krug.ObjectModel
 {
@@ -31,10 +36,103 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
   public static class AlarmServiceHelper
   {
     /// <summary>Sends an event to the alarm service (logged with its source, code and arguments).</summary>
-    public static void SendEvent(object source, string name, string text, int code, object[] args)
+    public static void SendEvent(object source, string name, string text, int code, params object[] args)
     {
       Log.System.TraceInformation("AlarmServiceHelper.SendEvent source={0} name={1} text={2} code={3} args=[{4}]",
         source == null ? "" : source.GetType().Name, name, text, code, string.Join(", ", (args ?? new object[0]).Select(a => Convert.ToString(a, System.Globalization.CultureInfo.InvariantCulture))));
     }
+  }
+}
+
+namespace Krug.ObjectModel.ScriptManaging
+{
+  /// <summary>The client of an object-model script: the object that owns the script.</summary>
+  public class ScriptDescriptor : IScriptModuleClient
+  {
+    public readonly Dictionary<string, object> EventSources = new Dictionary<string, object>();
+    public object OwnerObject;
+
+    public object GetEventSourceInstance(string name)
+    {
+      object source;
+      EventSources.TryGetValue(name, out source);
+      return source;
+    }
+  }
+}
+
+namespace Krug.ObjectModel.ProjectManaging
+{
+  /// <summary>The project open in the runtime; the host sets its file name.</summary>
+  public class Project
+  {
+    public static readonly Project Instance = new Project();
+    public string FileName;
+  }
+}
+
+namespace Krug.ObjectModel.Reports
+{
+  /// <summary>A report of an object, the client of report scripts.</summary>
+  public class ReportPresentation : IScriptModuleClient
+  {
+    public readonly Dictionary<string, object> EventSources = new Dictionary<string, object>();
+    public object GetEventSourceInstance(string name) { return null; }
+  }
+}
+
+namespace Krug.ObjectModel.Binding
+{
+  /// <summary>Where a screen is; it keeps the base64 text the script passes (nothing deserializes it).</summary>
+  [Serializable]
+  public class PresentationLocator : Locator
+  {
+    public readonly string Base64;
+    public PresentationLocator(string base64) { Base64 = base64; }
+  }
+}
+
+namespace Krug.ObjectModel.AlarmService.GraphicalElement
+{
+  /// <summary>The runtime's event viewer on a screen.</summary>
+  public class EventViewer : Primitive { }
+
+  public static class AlgorithmEventsProtocol
+  {
+    /// <summary>Runs the runtime's events protocol for the viewer (logged).</summary>
+    public static void FunctionExpression(IScriptModuleClient client, Guid id)
+    {
+      Log.System.TraceInformation("AlgorithmEventsProtocol.FunctionExpression client={0} id={1}", client.GetType().Name, id);
+    }
+  }
+}
+
+namespace Krug.SCADA.Core.Desktops
+{
+  using Krug.ObjectModel.Binding;
+
+  public enum AlgorithmCrossingBehavior { ByLocator, SetOfParameters, Expression }
+
+  public static class AlgorithmCrossing
+  {
+    public static PresentationLocator Base64StringToPresentationLocator(string base64) { return new PresentationLocator(base64); }
+
+    /// <summary>Opens another screen (logged).</summary>
+    public static void FunctionExpression(IScriptModuleClient client, AlgorithmCrossingBehavior behavior, Guid first, Guid second, Guid third, Locator locator, Point location, Size size)
+    {
+      PresentationLocator presentation = locator as PresentationLocator;
+      Log.System.TraceInformation("AlgorithmCrossing.FunctionExpression client={0} behavior={1} ids={2},{3},{4} locator={5} location={6},{7} size={8}x{9}",
+        client.GetType().Name, behavior, first, second, third, presentation == null ? "" : presentation.Base64, location.X, location.Y, size.Width, size.Height);
+    }
+  }
+}
+
+namespace Krug.Clients.OPCClient
+{
+  /// <summary>OPC DA quality: bits 7..6 are 00 bad, 01 uncertain, 11 good.</summary>
+  public static class OPCQualityUtilities
+  {
+    public static bool IsBadQuality(int quality) { return (quality & 0xC0) == 0x00; }
+    public static bool IsUncertainQuality(int quality) { return (quality & 0xC0) == 0x40; }
   }
 }

@@ -99,8 +99,22 @@ namespace Krug.Tools
   }
 }
 
+namespace Krug.Tools
+{
+  /// <summary>Expands the runtime's path macros; the host sets the shared project items folder.</summary>
+  public static class PathMacroses
+  {
+    public static string SharedProjectItems = "";
+
+    public static string ProcessPathMacroses(string path) { return path.Replace("%SharedProjectItems%", SharedProjectItems); }
+  }
+}
+
 namespace Krug.Tools.Binding
 {
+  [Serializable]
+  public class Locator { }
+
   public interface IValueChangedCallback
   {
     void OnAttributeChanged(BoundValue value);
@@ -159,13 +173,27 @@ namespace Krug.Tools.Scripting
   }
 }
 
+namespace Krug.Tools.Scripting
+{
+  /// <summary>Only an alias target of the scripts.</summary>
+  public static class ConvertUtility { }
+}
+
 namespace Krug.Tools.Scripting.Arguments
 {
   using Krug.Tools.Binding;
 
+  public class Argument
+  {
+    /// <summary>True: the scripts run at start.</summary>
+    public bool IsStartScript = true;
+  }
+
   /// <summary>The script's arguments: one bound value per argument id, made on first use.</summary>
   public class ArgumentEngineWithBoundValues
   {
+    public Argument GetArgument(Guid id) { return new Argument(); }
+
     public readonly Dictionary<Guid, BoundValue> BoundValues = new Dictionary<Guid, BoundValue>();
 
     public BoundValue GetBoundValue(Guid id)

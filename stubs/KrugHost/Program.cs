@@ -1,11 +1,14 @@
 // Stands in for the Krug runtime: the start of the program.
 //   KrugHost.exe <part> [<key>] [Name=value ...] [--change=Attribute=value] [--run=seconds]
+//                [--project=<project file>] [--shared=<shared project items folder>]
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using Krug.ObjectModel.ProjectManaging;
 using Krug.ObjectModel.ScriptHandlers;
+using Krug.Tools;
 
 namespace KrugHost
 {
@@ -25,7 +28,9 @@ namespace KrugHost
       string key = plain.Count > 1 && !plain[1].Contains("=") ? plain[1] : null;
       List<KeyValuePair<string, string>> values = plain.Skip(1).Where(a => a.Contains("="))
         .Select(a => new KeyValuePair<string, string>(a.Substring(0, a.IndexOf('=')), a.Substring(a.IndexOf('=') + 1))).ToList();
-      string change;
+      string setting, change;
+      if (options.TryGetValue("project", out setting)) Project.Instance.FileName = setting;
+      if (options.TryGetValue("shared", out setting)) PathMacroses.SharedProjectItems = setting;
       if (!options.TryGetValue("change", out change)) change = "Value=1";
 
       using (LogRecorder log = new LogRecorder())
@@ -67,7 +72,7 @@ namespace KrugHost
     static void RunHandler(string part, string key, List<KeyValuePair<string, string>> values, string change, bool print)
     {
       TagRun tag = new TagRun();
-      foreach (KeyValuePair<string, string> value in values) tag.SetValue(tag.TagName, value.Key, new Krug.Tools.AttributeValue(ScriptRun.Guess(value.Value)));
+      foreach (KeyValuePair<string, string> value in values) tag.SetValue(tag.TagName, value.Key, new AttributeValue(ScriptRun.Guess(value.Value)));
       string name = change.Substring(0, change.IndexOf('='));
       tag.Change(part, key, name, ScriptRun.Guess(change.Substring(name.Length + 1)));
       if (print) foreach (var attribute in tag.Attributes) Console.WriteLine(attribute.Key + " = " + ScriptRun.Show(attribute.Value.AsObject));

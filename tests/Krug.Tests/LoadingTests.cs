@@ -12,6 +12,8 @@ namespace Krug.Tests
   {
     [Theory]
     [InlineData("001_Krugd6f8ec603f0b47a4a79c3ce91225", 2)]
+    [InlineData("002_Scripts", 15)]
+    [InlineData("003_Ralvatix", 17)]
     [InlineData("005_KrugScripts", 22)]
     [InlineData("008_home", 15)]
     public void EveryScriptOfThePartLoadsRedrawsAndStops(string part, int count)

@@ -12,7 +12,7 @@ namespace Krugea077391ea8a4d12bb72ec2ff2217b73
 
 	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
-		ScriptManaging.ScriptDescriptor Client;
+		Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
 		ScriptModule Module;
 		BoundValue _T1;
 		BoundValue _H1;
@@ -181,7 +181,7 @@ namespace Krugea077391ea8a4d12bb72ec2ff2217b73
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = (ScriptManaging.ScriptDescriptor)module.Client;
+			Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 			_T1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("2a43d527-4ca9-42da-bc43-6c29395de831"));
 			_H1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("06acfbfa-3a8e-47eb-992a-e368f3486e9d"));
 			_h1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("f36d1830-b34f-4fb9-8c2e-4f0df15b061c"));
