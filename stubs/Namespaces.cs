@@ -81,7 +81,6 @@ namespace Krug.EnvironmentX { }
 namespace Krug.GraphicEngine { }
 namespace Krug.GraphicEngine.Accessory { }
 namespace Krug.GraphicEngine.Algorithms { }
-namespace Krug.GraphicEngine.Algorithms.AlgorithmInputField { }
 namespace Krug.GraphicEngine.Algorithms.Animations { }
 namespace Krug.GraphicEngine.Algorithms.Behaviours { }
 namespace Krug.GraphicEngine.Algorithms.Blinks { }

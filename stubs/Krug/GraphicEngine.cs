@@ -40,6 +40,7 @@ namespace Krug.GraphicEngine
     /// <summary>Event sources by the names scripts ask for; the host fills them before load.</summary>
     public readonly Dictionary<string, object> EventSources = new Dictionary<string, object>();
     public VisibilityX Visibility = VisibilityX.Visible;
+    public object OwnerObject = new Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject();
 
     public object GetEventSourceInstance(string name)
     {
@@ -160,16 +161,21 @@ namespace Krug.GraphicEngine.Algorithms
       return AlgorithmBasicTransform.Apply(current, value, table);
     }
   }
-}
 
-namespace Krug.GraphicEngine.Algorithms.AlgorithmInputField
-{
-  public static class InputField
+  public static class AlgorithmInputField
   {
-    /// <summary>Opens the runtime's value-entry field over the primitive (logged).</summary>
-    public static void FunctionExpressionDiscret2(IScriptModuleClient client, Guid id)
+    public static class InputField
     {
-      Log.System.TraceInformation("InputField.FunctionExpressionDiscret2 client={0} id={1}", client.GetType().Name, id);
+      /// <summary>Opens the runtime's value-entry field over the primitive (logged).</summary>
+      public static void FunctionExpressionDiscret2(IScriptModuleClient client, Guid id)
+      {
+        Log.System.TraceInformation("InputField.FunctionExpressionDiscret2 client={0} id={1}", client.GetType().Name, id);
+      }
     }
   }
+}
+
+namespace Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend
+{
+  public class Trend : Krug.GraphicEngine.Primitive { }
 }

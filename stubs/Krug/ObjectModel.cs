@@ -12,6 +12,34 @@ using Krug.Tools.Scripting;
 
 namespace Krug.ObjectModel
 {
+  public interface ITaggedObject
+  {
+    PresentationCollection Presentations { get; }
+  }
+
+  /// <summary>An object of the project: its tags and its presentations (screens, reports).</summary>
+  public class TaggedObject : ITaggedObject
+  {
+    readonly PresentationCollection presentations = new PresentationCollection();
+    public PresentationCollection Presentations { get { return presentations; } }
+  }
+
+  /// <summary>An object's presentations by name; a report presentation is made on first use.</summary>
+  public class PresentationCollection
+  {
+    readonly Dictionary<string, object> items = new Dictionary<string, object>();
+
+    public object this[string name]
+    {
+      get
+      {
+        object item;
+        if (!items.TryGetValue(name, out item)) items[name] = item = new Reports.ReportPresentation(name);
+        return item;
+      }
+    }
+  }
+
   /// <summary>The attributes of the tags a handler reads and writes; the runtime hands it in.</summary>
   public interface ITaggedObjectDataAccess
   {
@@ -50,7 +78,7 @@ namespace Krug.ObjectModel.ScriptManaging
   public class ScriptDescriptor : IScriptModuleClient
   {
     public readonly Dictionary<string, object> EventSources = new Dictionary<string, object>();
-    public object OwnerObject;
+    public object OwnerObject = new TaggedObject();
 
     public object GetEventSourceInstance(string name)
     {
@@ -63,6 +91,18 @@ namespace Krug.ObjectModel.ScriptManaging
 
 namespace Krug.ObjectModel.ProjectManaging
 {
+  /// <summary>What a primitive or script belongs to: a presentation bound to its owner object.</summary>
+  public interface IProjectItemBoundObject
+  {
+    object Owner { get; }
+  }
+
+  public class ProjectItemBoundObject : IProjectItemBoundObject
+  {
+    readonly object owner = new TaggedObject();
+    public object Owner { get { return owner; } }
+  }
+
   /// <summary>The project open in the runtime; the host sets its file name.</summary>
   public class Project
   {
@@ -73,11 +113,53 @@ namespace Krug.ObjectModel.ProjectManaging
 
 namespace Krug.ObjectModel.Reports
 {
-  /// <summary>A report of an object, the client of report scripts.</summary>
-  public class ReportPresentation : IScriptModuleClient
+  using Krug.Reporting.Core.Model;
+
+  public interface IReportPresentation
+  {
+    ReportSnapshot QueryDataSnapshot(params ReportParameter[] parameters);
+    void FolderPublish(ReportSnapshot snapshot);
+  }
+
+  /// <summary>The data of a report for its parameters.</summary>
+  public class ReportSnapshot
+  {
+    public string Report;
+    public ReportParameter[] Parameters;
+  }
+
+  /// <summary>A report of an object, the client of report scripts; publishing it is logged.</summary>
+  public class ReportPresentation : IScriptModuleClient, IReportPresentation
   {
     public readonly Dictionary<string, object> EventSources = new Dictionary<string, object>();
+    public string Name;
+
+    public ReportPresentation() { }
+    public ReportPresentation(string name) { Name = name; }
+
     public object GetEventSourceInstance(string name) { return null; }
+
+    public ReportSnapshot QueryDataSnapshot(params ReportParameter[] parameters)
+    {
+      return new ReportSnapshot { Report = Name, Parameters = parameters };
+    }
+
+    public void FolderPublish(ReportSnapshot snapshot)
+    {
+      Log.System.TraceInformation("ReportPresentation.FolderPublish report={0} parameters=[{1}]", snapshot.Report,
+        string.Join(", ", snapshot.Parameters.Select(p => p.Name + ":" + p.Type.Name + "=" + Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture))));
+    }
+  }
+}
+
+namespace Krug.Reporting.Core.Model
+{
+  public class ReportParameter
+  {
+    public string Name;
+    public Type Type;
+    public object Value;
+    public ReportParameter(string name, Type type, object value) { Name = name; Type = type; Value = value; }
   }
 }
 

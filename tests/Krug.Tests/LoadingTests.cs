@@ -14,8 +14,12 @@ namespace Krug.Tests
     [InlineData("001_Krugd6f8ec603f0b47a4a79c3ce91225", 2)]
     [InlineData("002_Scripts", 15)]
     [InlineData("003_Ralvatix", 17)]
+    [InlineData("004_Temp", 41)]
     [InlineData("005_KrugScripts", 22)]
+    [InlineData("006_ObjectModelExternalElements", 129)]
+    [InlineData("007_NNEVARGMUI", 10)]
     [InlineData("008_home", 15)]
+    [InlineData("009_Dortebex", 29)]
     public void EveryScriptOfThePartLoadsRedrawsAndStops(string part, int count)
     {
       Dictionary<string, CreateAction<object>> registry = Registry.Of(part);

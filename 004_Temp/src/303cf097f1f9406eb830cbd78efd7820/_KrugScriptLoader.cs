@@ -12,7 +12,7 @@ using Krug.Tools.Serialization;
 using System.Reflection;
 using Krug.GraphicEngine.Algorithms.Reactions;
 using Krug.Tools.NodeChildActivity;
-using Krug.GraphicEngine.Algorithms.AlgorithmInputField;
+using static Krug.GraphicEngine.Algorithms.AlgorithmInputField;
 using Krug.Tools.Archives;
 
 namespace Krugade2bfe572944acda09172ce5d65f109
