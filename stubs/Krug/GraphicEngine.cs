@@ -2,6 +2,7 @@
 // set, event sources are raised by the host, and the transform algorithms compute from their inputs.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using Krug.Tools;
 using Krug.Tools.Binding;
@@ -169,7 +170,7 @@ namespace Krug.GraphicEngine.Algorithms
       /// <summary>Opens the runtime's value-entry field over the primitive (logged).</summary>
       public static void FunctionExpressionDiscret2(IScriptModuleClient client, Guid id)
       {
-        Log.System.TraceInformation("InputField.FunctionExpressionDiscret2 client={0} id={1}", client.GetType().Name, id);
+        Log.System.TraceEvent(TraceEventType.Information, 0, "InputField.FunctionExpressionDiscret2 client={0} id={1}", client.GetType().Name, id);
       }
     }
   }

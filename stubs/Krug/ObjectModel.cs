@@ -2,6 +2,7 @@
 // Services with no result for the script write one line naming the call to Log.System.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using Krug.GraphicEngine;
@@ -66,7 +67,7 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
     /// <summary>Sends an event to the alarm service (logged with its source, code and arguments).</summary>
     public static void SendEvent(object source, string name, string text, int code, params object[] args)
     {
-      Log.System.TraceInformation("AlarmServiceHelper.SendEvent source={0} name={1} text={2} code={3} args=[{4}]",
+      Log.System.TraceEvent(TraceEventType.Information, 0, "AlarmServiceHelper.SendEvent source={0} name={1} text={2} code={3} args=[{4}]",
         source == null ? "" : source.GetType().Name, name, text, code, string.Join(", ", (args ?? new object[0]).Select(a => Convert.ToString(a, System.Globalization.CultureInfo.InvariantCulture))));
     }
   }
@@ -146,7 +147,7 @@ namespace Krug.ObjectModel.Reports
 
     public void FolderPublish(ReportSnapshot snapshot)
     {
-      Log.System.TraceInformation("ReportPresentation.FolderPublish report={0} parameters=[{1}]", snapshot.Report,
+      Log.System.TraceEvent(TraceEventType.Information, 0, "ReportPresentation.FolderPublish report={0} parameters=[{1}]", snapshot.Report,
         string.Join(", ", snapshot.Parameters.Select(p => p.Name + ":" + p.Type.Name + "=" + Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture))));
     }
   }
@@ -184,7 +185,7 @@ namespace Krug.ObjectModel.AlarmService.GraphicalElement
     /// <summary>Runs the runtime's events protocol for the viewer (logged).</summary>
     public static void FunctionExpression(IScriptModuleClient client, Guid id)
     {
-      Log.System.TraceInformation("AlgorithmEventsProtocol.FunctionExpression client={0} id={1}", client.GetType().Name, id);
+      Log.System.TraceEvent(TraceEventType.Information, 0, "AlgorithmEventsProtocol.FunctionExpression client={0} id={1}", client.GetType().Name, id);
     }
   }
 }
@@ -203,7 +204,7 @@ namespace Krug.SCADA.Core.Desktops
     public static void FunctionExpression(IScriptModuleClient client, AlgorithmCrossingBehavior behavior, Guid first, Guid second, Guid third, Locator locator, Point location, Size size)
     {
       PresentationLocator presentation = locator as PresentationLocator;
-      Log.System.TraceInformation("AlgorithmCrossing.FunctionExpression client={0} behavior={1} ids={2},{3},{4} locator={5} location={6},{7} size={8}x{9}",
+      Log.System.TraceEvent(TraceEventType.Information, 0, "AlgorithmCrossing.FunctionExpression client={0} behavior={1} ids={2},{3},{4} locator={5} location={6},{7} size={8}x{9}",
         client.GetType().Name, behavior, first, second, third, presentation == null ? "" : presentation.Base64, location.X, location.Y, size.Width, size.Height);
     }
   }

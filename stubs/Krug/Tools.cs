@@ -64,7 +64,8 @@ namespace Krug.Tools
       if (type == typeof(string)) return System.Convert.ToString(value, CultureInfo.InvariantCulture);
       if (type.IsEnum) return Enum.ToObject(type, (int)To(typeof(int)));
       if (type == typeof(System.Drawing.Color))
-        return value is Colors.BrushX ? ((Colors.BrushX)value).Color : System.Drawing.Color.FromArgb((int)To(typeof(int)));
+        return value is Colors.BrushX ? ((Colors.BrushX)value).Color
+          : value is string ? System.Drawing.ColorTranslator.FromHtml((string)value) : System.Drawing.Color.FromArgb((int)To(typeof(int)));
       if (type == typeof(Colors.BrushX)) return new Colors.BrushX((System.Drawing.Color)To(typeof(System.Drawing.Color)));
       if (value is string && type != typeof(DateTime))
         value = type == typeof(bool) ? (object)bool.Parse((string)value) : double.Parse((string)value, CultureInfo.InvariantCulture);
