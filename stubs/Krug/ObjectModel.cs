@@ -78,15 +78,9 @@ namespace Krug.ObjectModel.ScriptManaging
   /// <summary>The client of an object-model script: the object that owns the script.</summary>
   public class ScriptDescriptor : IScriptModuleClient
   {
-    public readonly Dictionary<string, object> EventSources = new Dictionary<string, object>();
     public object OwnerObject = new TaggedObject();
 
-    public object GetEventSourceInstance(string name)
-    {
-      object source;
-      EventSources.TryGetValue(name, out source);
-      return source;
-    }
+    public object GetEventSourceInstance(string name) { return null; }
   }
 }
 
@@ -132,7 +126,6 @@ namespace Krug.ObjectModel.Reports
   /// <summary>A report of an object, the client of report scripts; publishing it is logged.</summary>
   public class ReportPresentation : IScriptModuleClient, IReportPresentation
   {
-    public readonly Dictionary<string, object> EventSources = new Dictionary<string, object>();
     public string Name;
 
     public ReportPresentation() { }

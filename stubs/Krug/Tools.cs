@@ -23,36 +23,11 @@ namespace Krug.Tools
       SysObject = Object, AnyLookupItem = Object, DiscreteAssemblyDataObjectsAttribute = Boolean
     }
 
-    public TypeCode Type;
     public object Value;
 
     public AttributeValue() { }
-    public AttributeValue(TypeCode type) { Type = type; }
-    public AttributeValue(object value) { Value = value; Type = CodeOf(value); }
-    public AttributeValue(bool value) : this((object)value) { }
-    public AttributeValue(byte value) : this((object)value) { }
-    public AttributeValue(int value) : this((object)value) { }
-    public AttributeValue(long value) : this((object)value) { }
-    public AttributeValue(float value) : this((object)value) { }
-    public AttributeValue(double value) : this((object)value) { }
-    public AttributeValue(string value) : this((object)value) { }
-    public AttributeValue(DateTime value) : this((object)value) { }
-
-    static TypeCode CodeOf(object value)
-    {
-      switch (System.Convert.GetTypeCode(value))
-      {
-        case System.TypeCode.Boolean: return TypeCode.Boolean;
-        case System.TypeCode.Byte: return TypeCode.Byte;
-        case System.TypeCode.Int32: return TypeCode.Int32;
-        case System.TypeCode.Int64: return TypeCode.Int64;
-        case System.TypeCode.Single: return TypeCode.Single;
-        case System.TypeCode.Double: return TypeCode.Double;
-        case System.TypeCode.String: return TypeCode.String;
-        case System.TypeCode.DateTime: return TypeCode.DateTime;
-        default: return TypeCode.Object;
-      }
-    }
+    public AttributeValue(TypeCode type) { }
+    public AttributeValue(object value) { Value = value; }
 
     internal T To<T>() { return (T)To(typeof(T)); }
 
@@ -98,10 +73,7 @@ namespace Krug.Tools
 
     public override string ToString() { return AsString; }
   }
-}
 
-namespace Krug.Tools
-{
   /// <summary>Expands the runtime's path macros; the host sets the shared project items folder.</summary>
   public static class PathMacroses
   {

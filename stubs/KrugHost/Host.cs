@@ -75,13 +75,8 @@ namespace KrugHost
         object source = null;
         if (typeof(Reaction).IsAssignableFrom(field.FieldType)) Reactions.Add((Reaction)(source = new Reaction()));
         if (typeof(Transformation).IsAssignableFrom(field.FieldType)) Transformations.Add((Transformation)(source = new Transformation()));
-        if (source != null) EventSources(Client)[field.Name] = source;
+        if (source != null) ((Primitive)Client).EventSources[field.Name] = source;
       }
-    }
-
-    static Dictionary<string, object> EventSources(IScriptModuleClient client)
-    {
-      return (Dictionary<string, object>)client.GetType().GetField("EventSources").GetValue(client);
     }
 
     public static ScriptRun Load(string part, string key)
