@@ -319,7 +319,7 @@ namespace Renravex
 					On_32Almll_32New = false;
 				}
 
-				if (Value >= _95Hi_32Limit && _95Hi_32Limit != 0 && Value < _95HiHi_32Limit)
+				if (Value >= _95Hi_32Limit && _95Hi_32Limit != 0 && (Value < _95HiHi_32Limit || _95HiHi_32Limit == 0))
 				{
 					On_32Almh = true;
 					if (On_32Almh_32New)
@@ -337,7 +337,7 @@ namespace Renravex
 					On_32Almh_32New = false;
 				}
 
-				if (Value <= _95Lo_32Limit && _95Lo_32Limit != 0 && Value > _95LoLo_32Limit)
+				if (Value <= _95Lo_32Limit && _95Lo_32Limit != 0 && (Value > _95LoLo_32Limit || _95LoLo_32Limit == 0))
 				{
 					On_32Alml = true;
 					if (On_32Alml_32New)
