@@ -953,7 +953,7 @@ namespace Krug62f442c377644e37b20f10985e253b7c {
                             }
                             if ((((this.Value >= this._95Hi_32Limit) 
                                         && (this._95Hi_32Limit != 0)) 
-                                        && (this.Value < this._95HiHi_32Limit))) {
+                                        && ((this.Value < this._95HiHi_32Limit) || (this._95HiHi_32Limit == 0)))) {
                                 this.On_32Almh = true;
                                 if ((this.On_32Almh_32New == false)) {
                                     this.Status_32Color = 6;
@@ -968,7 +968,7 @@ namespace Krug62f442c377644e37b20f10985e253b7c {
                             }
                             if ((((this.Value <= this._95Lo_32Limit) 
                                         && (this._95Lo_32Limit != 0)) 
-                                        && (this.Value > this._95LoLo_32Limit))) {
+                                        && ((this.Value > this._95LoLo_32Limit) || (this._95LoLo_32Limit == 0)))) {
                                 this.On_32Alml = true;
                                 if ((this.On_32Alml_32New == false)) {
                                     this.Status_32Color = 6;
