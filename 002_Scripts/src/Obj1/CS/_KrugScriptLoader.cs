@@ -200,7 +200,7 @@ namespace Krugb271457ec93d4b6fbf87e13509004824
 		 	 		{
 		 	 			if (F1 == 0)
 		 	 			{
-		 	 				AlarmServiceHelper.SendEvent(Client, Name, "" , 6, Tag);
+		 	 				AlarmServiceHelper.SendEvent(Client.OwnerObject, Name, "" , 6, Tag);
 		 	 				F1 = 1;
 		 	 			}
 		 	 		}
@@ -222,7 +222,7 @@ namespace Krugb271457ec93d4b6fbf87e13509004824
 		 	 		};
 		 	 		if (F1 == 0 && F2 == 0)
 		 	 		{
-		 	 			if (Value >= Hi && Hi != 0 && Value < HiHi)
+		 	 			if (Value >= Hi && Hi != 0 && (Value < HiHi || HiHi == 0))
 		 	 			{
 		 	 				if (F3 == 0)
 		 	 				{
@@ -234,7 +234,7 @@ namespace Krugb271457ec93d4b6fbf87e13509004824
 		 	 			{
 		 	 				F3 = 0;
 		 	 			};
-		 	 			if (Value <= Lo && Lo != 0 && Value > LoLo)
+		 	 			if (Value <= Lo && Lo != 0 && (Value > LoLo || LoLo == 0))
 		 	 			{
 		 	 				if (F4 == 0)
 		 	 				{
