@@ -198,7 +198,7 @@ namespace Krug57d02398ae91455e9686bef1c0b1558d
 						{
 						if((F1 == 0))
 							{
-							 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client,  Name,  "",  6,  Tag);
+							 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  6,  Tag);
 								F1 = 1;
 								}
 							}
@@ -220,7 +220,7 @@ namespace Krug57d02398ae91455e9686bef1c0b1558d
 							}
 					if((!(F1 != 0 || F2 != 0)))
 						{
-						if(((((Value) >= (Hi)) && ((Hi) != 0)) && ((Value) < (HiHi))))
+						if(((((Value) >= (Hi)) && ((Hi) != 0)) && (((Value) < (HiHi)) || ((HiHi) == 0))))
 							{
 							if((F3 == 0))
 								{
@@ -232,7 +232,7 @@ namespace Krug57d02398ae91455e9686bef1c0b1558d
 								{
 								F3 = 0;
 								}
-						if(((((Value) <= (Lo)) && ((Lo) != 0)) && ((Value) > (LoLo))))
+						if(((((Value) <= (Lo)) && ((Lo) != 0)) && (((Value) > (LoLo)) || ((LoLo) == 0))))
 							{
 							if((F4 == 0))
 								{
