@@ -682,7 +682,7 @@ else
         On_32Almll_32New = false;
     }
 
-    if (Value >= _95Hi_32Limit  && _95Hi_32Limit !=0 && Value < _95HiHi_32Limit)
+    if (Value >= _95Hi_32Limit  && _95Hi_32Limit !=0 && (Value < _95HiHi_32Limit || _95HiHi_32Limit == 0))
     {
         On_32Almh = true;
         
@@ -702,7 +702,7 @@ else
         On_32Almh_32New = false;
     }
 
-if (Value <= _95Lo_32Limit  && _95Lo_32Limit !=0 && Value > _95LoLo_32Limit)
+if (Value <= _95Lo_32Limit  && _95Lo_32Limit !=0 && (Value > _95LoLo_32Limit || _95LoLo_32Limit == 0))
     {
         On_32Alml = true;
         
