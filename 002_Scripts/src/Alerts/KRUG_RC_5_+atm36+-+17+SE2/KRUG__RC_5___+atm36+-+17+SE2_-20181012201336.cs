@@ -253,7 +253,7 @@ if((this.Module.ArgumentEngine.GetArgument(new Guid("9f039fbf-d067-4d1e-a700-4dd
 			{
 if((!(StopOpros||Alarm_32Inh)))
 {if(OPCQualityUtilities.IsBadQuality(Quality))
-		 { if(F1==0) { AlarmServiceHelper.SendEvent(Client,Name,string.Empty,WarningInSystem_unknown_value,Tag); F1=1;}}
+		 { if(F1==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningInSystem_unknown_value,Tag); F1=1;}}
 		else {F1=0;}
 
 if(OPCQualityUtilities.IsUncertainQuality(Quality))
@@ -261,11 +261,11 @@ if(OPCQualityUtilities.IsUncertainQuality(Quality))
 		else {F2=0;}
 	if(F1==0&&F2==0)
 	 {
-if(Value>=Hi&&Hi!=0&&Value<HiHi)
+if(Value>=Hi&&Hi!=0&&(Value<HiHi||HiHi==0))
 		 { if(F3==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningOut_value_minus_Range_Hi,Tag,Value); F3=1;}}
 		else {F3=0;}
 
-if(Value<=Lo&&Lo!=0&&Value>LoLo)
+if(Value<=Lo&&Lo!=0&&(Value>LoLo||LoLo==0))
 		 { if(F4==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningOut_value_minus_Range_Lo,Tag,Value); F4=1;}}
 		else {F4=0;}
 
