@@ -79,6 +79,8 @@ namespace Krug.Tests
     [InlineData("Value=90 On_32Almh_32New=true", 9)]
     [InlineData("Value=15", 6)]
     [InlineData("Value=15 On_32Alml_32New=true", 9)]
+    [InlineData("_95HiHi_32Limit=0 Value=120", 6)]
+    [InlineData("_95LoLo_32Limit=0 Value=-5", 6)]
     [InlineData("Quality=0", 3)]
     [InlineData("Quality=64", 3)]
     [InlineData("Quality=0 Valid_32Alm_32New=true", 4)]
@@ -97,8 +99,8 @@ namespace Krug.Tests
     [Fact]
     public void J20_AlarmEventsAreSentOncePerChange()
     {
-      string[] steps = { "Value=90", "Value=91", "Value=120", "Value=15", "Value=5", "Value=50", "Quality=64", "Quality=0", "Quality=0" };
-      int[][] codes = { new[] { 2 }, new int[0], new[] { 4 }, new[] { 3 }, new[] { 5 }, new[] { 1 }, new[] { 7 }, new[] { 6 }, new int[0] };
+      string[] steps = { "Value=90", "Value=91", "Value=120", "Value=15", "Value=5", "Value=50", "Quality=64", "Quality=0", "Quality=0", "HiHi=0 Value=120 Quality=192", "LoLo=0 Value=-5" };
+      int[][] codes = { new[] { 2 }, new int[0], new[] { 4 }, new[] { 3 }, new[] { 5 }, new[] { 1 }, new[] { 7 }, new[] { 6 }, new int[0], new[] { 2 }, new[] { 3 } };
       foreach (string key in new[] { "Krug57d02398ae91455e9686bef1c0b1558d", "Krugb271457ec93d4b6fbf87e13509004824", "Krugf694aac622b24908bcee0224f2248ef6" })
       {
         ScriptRun run = Load("002_Scripts", key, "Name=T1 Tag=P1 Value=50 HiHi=100 Hi=80 Lo=20 LoLo=10 Quality=192");
@@ -107,6 +109,7 @@ namespace Krug.Tests
           {
             Set(run, steps[step]);
             Assert.Equal(codes[step], Codes(log.Text));
+            Assert.DoesNotContain("source=ScriptDescriptor", log.Text);
           }
         run.Stop();
       }
