@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Krug.Tests
 {
-  // J1: every registered script of a part is created by its registry, loads, redraws and stops.
+  // Every registered script of a part is created by its registry, loads, redraws and stops.
   public class LoadingTests
   {
     [Theory]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Krug.Tests
 {
-  // J17-J27: tag handlers and object-model scripts, run through their registry as KrugHost runs them.
+  // Tag handlers and object-model scripts, run through their registry as KrugHost runs them.
   public class ObjectModelJobTests
   {
     const string Handlers = "001_Krugd6f8ec603f0b47a4a79c3ce91225";
@@ -36,7 +36,7 @@ namespace Krug.Tests
     [Theory]
     [InlineData(true, true)]
     [InlineData(false, false)]
-    public void J17_AcknowledgeMarksTheActiveAlarmsNew(bool receipting, bool acknowledged)
+    public void AcknowledgeMarksTheActiveAlarmsNew(bool receipting, bool acknowledged)
     {
       TagRun tag = new TagRun();
       tag.SetValue(tag.TagName, "On Almll", new AttributeValue(true));
@@ -49,7 +49,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J18_ChangedLimitsSendEvents10To13WithOldAndNewValue()
+    public void ChangedLimitsSendEvents10To13WithOldAndNewValue()
     {
       using (LogRecorder log = new LogRecorder())
       {
@@ -86,7 +86,7 @@ namespace Krug.Tests
     [InlineData("Quality=0 Valid_32Alm_32New=true", 4)]
     [InlineData("Value=120 StopOpros=true", 1)]
     [InlineData("Value=120 Alarm_32Inh=true", 2)]
-    public void J19_StatusColourOfAnAnalogPoint(string values, int status)
+    public void StatusColourOfAnAnalogPoint(string values, int status)
     {
       foreach (string key in new[] { "Krug62f442c377644e37b20f10985e253b7c", "Krugf52f3cd0270949b3a4a4c4cc54d86a01", "Renravex" })
       {
@@ -97,7 +97,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J20_AlarmEventsAreSentOncePerChange()
+    public void AlarmEventsAreSentOncePerChange()
     {
       string[] steps = { "Value=90", "Value=91", "Value=120", "Value=15", "Value=5", "Value=50", "Quality=64", "Quality=0", "Quality=0", "HiHi=0 Value=120 Quality=192", "LoLo=0 Value=-5" };
       int[][] codes = { new[] { 2 }, new int[0], new[] { 4 }, new[] { 3 }, new[] { 5 }, new[] { 1 }, new[] { 7 }, new[] { 6 }, new int[0], new[] { 2 }, new[] { 3 } };
@@ -119,7 +119,7 @@ namespace Krug.Tests
     [InlineData("Krugb13735c86c2b4e85aa1b4494752e8045")]
     [InlineData("Krugf8c69af29d0d48b7820d60cafbe48fff")]
     [InlineData("Nortanex")]
-    public void J21_OutLSetsStateAndOutHClearsIt(string key)
+    public void OutLSetsStateAndOutHClearsIt(string key)
     {
       ScriptRun run = Load("002_Scripts", key, "OutL=true");
       Assert.True((bool)run.Get("State"));
@@ -131,7 +131,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J22_AlarmSoundPlaysEverySecondWhileUnacknowledged()
+    public void AlarmSoundPlaysEverySecondWhileUnacknowledged()
     {
       string folder = Path.Combine(Path.GetTempPath(), "krug-shared-" + Guid.NewGuid().ToString("N"));
       string sounds = Path.Combine(folder, "played.txt");
@@ -153,7 +153,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J23_CommandResetsOneSecondAfterItIsSet()
+    public void CommandResetsOneSecondAfterItIsSet()
     {
       ScriptRun run = Load("002_Scripts", "Krugc6c7e5b7e2014cefb3bc7d4c5e0fd673", "Vux_telejka=true");
       Assert.True((bool)run.Get("Vux_telejka"));
@@ -164,7 +164,7 @@ namespace Krug.Tests
     [Theory]
     [InlineData(true, 1000f)]
     [InlineData(false, -1000f)]
-    public void J24_WritesPlusOrMinus1000ByTheFlag(bool flag, float value)
+    public void WritesPlusOrMinus1000ByTheFlag(bool flag, float value)
     {
       ScriptRun run = Load("002_Scripts", "Krug2e9fe23f02fa43318b921a4930027848", "Value_osn=" + flag);
       foreach (string name in new[] { "Value_gr", "Value_zona1", "Value_zona2", "Value_zona3" })
@@ -177,7 +177,7 @@ namespace Krug.Tests
     [InlineData("VklNadpisi=true Number=5", true, false)]
     [InlineData("VklNadpisi=false Number=0", false, false)]
     [InlineData("VklNadpisi=true Number=0 Pusk_tolk=true", false, false)]
-    public void J25_IndicatorTruthTable(string values, bool inscriptions, bool indicator)
+    public void IndicatorTruthTable(string values, bool inscriptions, bool indicator)
     {
       ScriptRun run = Load("002_Scripts", "Torsatia", values);
       Assert.Equal(inscriptions, (bool)run.Get("VklNadpisi"));
@@ -186,7 +186,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J26_SimulatorMovesTheZonesAndStopJoinsItsThreads()
+    public void SimulatorMovesTheZonesAndStopJoinsItsThreads()
     {
       ScriptRun run = ScriptRun.Load("002_Scripts", "Krugea077391ea8a4d12bb72ec2ff2217b73");
       Assert.True(SpinWait.SpinUntil(() => (float)run.Get("T1") == 797f, Timeout));
@@ -200,7 +200,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J27_PushIsQueuedAndAFullQueuePublishesTheReport()
+    public void PushIsQueuedAndAFullQueuePublishesTheReport()
     {
       using (LogRecorder log = new LogRecorder())
       {

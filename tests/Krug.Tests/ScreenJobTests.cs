@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Krug.Tests
 {
-  // J2-J16: screen scripts, loaded through their part's registry as KrugHost loads them.
+  // Screen scripts, loaded through their part's registry as KrugHost loads them.
   public class ScreenJobTests
   {
     static ScriptRun Load(string part, string key, params string[] values)
@@ -43,7 +43,7 @@ namespace Krug.Tests
     static VisibilityX Visibility(ScriptRun run) { return ((Primitive)run.Client).Visibility; }
 
     [Fact]
-    public void J2_ShowsABoundValueAsText()
+    public void ShowsABoundValueAsText()
     {
       Assert.Equal("12.5", ((RtfText)Redrawn("005_KrugScripts", "Krug55e54c5ea9ae476c9255b8d9d5495ca4", "_95Lo_32Limit=12.5").Client).Text);
       Assert.Equal(new DateTime(2026, 12, 10, 10, 20, 30).ToString(CultureInfo.InvariantCulture),
@@ -58,14 +58,14 @@ namespace Krug.Tests
     [InlineData("005_KrugScripts", "Krug672b139bea664b1f9e660a4a66dfa423", "StopOpros", false)]
     [InlineData("004_Temp", "Telnonix", "ShowFill", true)]
     [InlineData("006_ObjectModelExternalElements", "Krug8b88da499b5046c3b7a990b0102bf5a5", "Value", false)]
-    public void J3_ShowsOrHidesByAFlag(string part, string key, string flag, bool visibleWhenSet)
+    public void ShowsOrHidesByAFlag(string part, string key, string flag, bool visibleWhenSet)
     {
       Assert.Equal(visibleWhenSet ? VisibilityX.Visible : VisibilityX.Invisible, Visibility(Redrawn(part, key, flag + "=true")));
       Assert.Equal(visibleWhenSet ? VisibilityX.Invisible : VisibilityX.Visible, Visibility(Redrawn(part, key, flag + "=false")));
     }
 
     [Fact]
-    public void J4_ColoursFromABoundValue()
+    public void ColoursFromABoundValue()
     {
       Assert.Equal(1, ((ClosedFigure)Redrawn("006_ObjectModelExternalElements", "Krugf4f5691ad566443781d2443f6f6d62c2", "Value=true").Client).FillBrush.Color.ToArgb());
       Assert.Equal(0, ((ClosedFigure)Redrawn("007_NNEVARGMUI", "Normevia", "Value=false").Client).FillBrush.Color.ToArgb());
@@ -78,7 +78,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J5_StatusByteGivesValueTextColourAndVisibility()
+    public void StatusByteGivesValueTextColourAndVisibility()
     {
       foreach (string key in new[] { "007_NNEVARGMUI/Dormenix", "009_Dortebex/Krugaa1e4f491b874fb6bd22956469e50234" })
         for (int status = 1; status <= 10; status++)
@@ -91,7 +91,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J6_ScaleLabelsShowOnlyOnTheirPage()
+    public void ScaleLabelsShowOnlyOnTheirPage()
     {
       foreach (string key in new[] { "Krug4f31415fa5bf45e6b5db308a609d1e3e", "Krugdd95a5e710f547a5b9d451289e8a2f56", "Krug0d301dccfcaf47dd9b0d14d126d3804a" })
         for (int page = 1; page <= 3; page++)
@@ -99,7 +99,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J7_ClockHandsFollowTheCurrentTime()
+    public void ClockHandsFollowTheCurrentTime()
     {
       Func<DateTime, double>[] angles = { t => 30 * (t.Hour % 12) + t.Minute / 2, t => 6 * t.Minute, t => 6 * t.Second };
       string[] keys = { "Krugb6104037d4434135b251d8c4bf113601:Angle", "Krug708fb1ed2ab24f139f35d5a78fc1c6e3:Angel", "Krug924b67e04dff40e1bd4744253546c3b7:Angle" };
@@ -118,7 +118,7 @@ namespace Krug.Tests
     [InlineData("004_Temp", "Galrotor", "ShowFill", false)]
     [InlineData("004_Temp", "Meltelor", "IsLightPenMode", true)]
     [InlineData("009_Dortebex", "Krug9fe63e4e6cb44be58aed9080b0376d0f", "IsLightPenMode", true)]
-    public void J8_ClickTogglesTheFlagAndTheButtonDrawsIt(string part, string key, string flag, bool draws)
+    public void ClickTogglesTheFlagAndTheButtonDrawsIt(string part, string key, string flag, bool draws)
     {
       ScriptRun run = Load(part, key, flag + "=false");
       VolumeRectangle button = (VolumeRectangle)run.Client;
@@ -134,14 +134,14 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J9_ClickOpensTheValueEntryField()
+    public void ClickOpensTheValueEntryField()
     {
       Assert.Contains("InputField.FunctionExpressionDiscret2 client=Rectangle id=ee4e5db4-f325-49d7-942c-3eec31927901", Clicked("005_KrugScripts", "Krugff31d8ea88ff4550ac463de3039f0eb3"));
       Assert.Contains("InputField.FunctionExpressionDiscret2 client=Rectangle id=af270485-4f65-4f6b-8541-553b44413460", Clicked("009_Dortebex", "Valletor"));
     }
 
     [Fact]
-    public void J10_ClickOpensAnotherScreen()
+    public void ClickOpensAnotherScreen()
     {
       string log = Clicked("009_Dortebex", "Krug362f79aeda954ba3943f9cd30d9a0adb");
       Assert.Contains("AlgorithmCrossing.FunctionExpression client=Group behavior=ByLocator", log);
@@ -155,7 +155,7 @@ namespace Krug.Tests
     [InlineData("Krugbf758723405841c7b5c9afa65fbf8143", 3, 3)]
     [InlineData("Krug4a875e9c84f14741b80cf8af948af9be", 2, 1)]
     [InlineData("Krug4a875e9c84f14741b80cf8af948af9be", 1, 1)]
-    public void J11_PageButtonsStayWithinOneToThree(string key, int page, int expected)
+    public void PageButtonsStayWithinOneToThree(string key, int page, int expected)
     {
       ScriptRun run = Load("006_ObjectModelExternalElements", key, "Listanie=" + page);
       run.Click();
@@ -165,7 +165,7 @@ namespace Krug.Tests
     [Theory]
     [InlineData("Priritor", -300)]
     [InlineData("Allaren", 300)]
-    public void J12_TrendCursorStepsByHalfTheWindow(string key, int seconds)
+    public void TrendCursorStepsByHalfTheWindow(string key, int seconds)
     {
       ScriptRun run = Load("004_Temp", key, "CurrentDrawTime=2026-12-10 12:00:00", "TimeLength=600");
       run.Click();
@@ -173,7 +173,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J13_AcknowledgeSetsTheFlagsTogglesStartAndSendsEvent14()
+    public void AcknowledgeSetsTheFlagsTogglesStartAndSendsEvent14()
     {
       using (LogRecorder log = new LogRecorder())
       {
@@ -187,7 +187,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J14_ClickOpensTheReportsFolderThroughProcessStart()
+    public void ClickOpensTheReportsFolderThroughProcessStart()
     {
       Krug.ObjectModel.ProjectManaging.Project.Instance.FileName = "/tmp/project/Plant.krug";
       string log = Clicked("003_Ralvatix", "Krug92e76fe29e5048e6ad6dc132734041f4");
@@ -196,7 +196,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J15_WindowStartWritesTheDateAndTime()
+    public void WindowStartWritesTheDateAndTime()
     {
       DateTime before = DateTime.Now.AddSeconds(-1);
       ScriptRun run = Load("003_Ralvatix", "Garsalia");
@@ -206,7 +206,7 @@ namespace Krug.Tests
     }
 
     [Fact]
-    public void J16_EventViewerRunsTheEventsProtocol()
+    public void EventViewerRunsTheEventsProtocol()
     {
       Assert.Contains("AlgorithmEventsProtocol.FunctionExpression client=EventViewer id=f4aba26a-7ee3-4e7a-833a-64a2ec3c4e39", Clicked("003_Ralvatix", "Syvelor"));
     }
