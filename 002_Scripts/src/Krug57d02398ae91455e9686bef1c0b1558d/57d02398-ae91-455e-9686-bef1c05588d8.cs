@@ -181,13 +181,13 @@ namespace Krug57d02398ae91455e9686bef1c0b1558d
 				Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
 		}
-		int F1 = 0;
-		int F2 = 0;
-		int F3 = 0;
-		int F4 = 0;
-		int F5 = 0;
-		int F6 = 0;
-		int F7 = 0;
+		int BadQualitySent = 0;
+		int UncertainQualitySent = 0;
+		int HiSent = 0;
+		int LoSent = 0;
+		int HiHiSent = 0;
+		int LoLoSent = 0;
+		int NormalSent = 0;
 		public void OnAttributeChanged(BoundValue sender)
 		{
 			try
@@ -196,90 +196,90 @@ namespace Krug57d02398ae91455e9686bef1c0b1558d
 					{
 					if((Krug.Clients.OPCClient.OPCQualityUtilities.IsBadQuality(Quality)))
 						{
-						if((F1 == 0))
+						if((BadQualitySent == 0))
 							{
 							 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  6,  Tag);
-								F1 = 1;
+								BadQualitySent = 1;
 								}
 							}
 						else
 							{
-							F1 = 0;
+							BadQualitySent = 0;
 							}
 					if((Krug.Clients.OPCClient.OPCQualityUtilities.IsUncertainQuality(Quality)))
 						{
-						if((F2 == 0))
+						if((UncertainQualitySent == 0))
 							{
 							 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  7,  Tag);
-								F2 = 1;
+								UncertainQualitySent = 1;
 								}
 							}
 						else
 							{
-							F2 = 0;
+							UncertainQualitySent = 0;
 							}
-					if((!(F1 != 0 || F2 != 0)))
+					if((!(BadQualitySent != 0 || UncertainQualitySent != 0)))
 						{
 						if(((((Value) >= (Hi)) && ((Hi) != 0)) && (((Value) < (HiHi)) || ((HiHi) == 0))))
 							{
-							if((F3 == 0))
+							if((HiSent == 0))
 								{
 								 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  2,  Tag, Value);
-									F3 = 1;
+									HiSent = 1;
 									}
 								}
 							else
 								{
-								F3 = 0;
+								HiSent = 0;
 								}
 						if(((((Value) <= (Lo)) && ((Lo) != 0)) && (((Value) > (LoLo)) || ((LoLo) == 0))))
 							{
-							if((F4 == 0))
+							if((LoSent == 0))
 								{
 								 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  3,  Tag, Value);
-									F4 = 1;
+									LoSent = 1;
 									}
 								}
 							else
 								{
-								F4 = 0;
+								LoSent = 0;
 								}
 						if((((Value) >= (HiHi)) && ((HiHi) != 0)))
 							{
-							if((F5 == 0))
+							if((HiHiSent == 0))
 								{
 								 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  4,  Tag, Value);
-									F5 = 1;
+									HiHiSent = 1;
 									}
 								}
 							else
 								{
-								F5 = 0;
+								HiHiSent = 0;
 								}
 						if((((Value) <= (LoLo)) && ((LoLo) != 0)))
 							{
-							if((F6 == 0))
+							if((LoLoSent == 0))
 								{
 								 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  5,  Tag, Value);
-									F6 = 1;
+									LoLoSent = 1;
 									}
 								}
 							else
 								{
-								F6 = 0;
+								LoLoSent = 0;
 								}
 						}
-					if((F1 == 0 && F2 == 0 && F3 == 0 && F4 == 0 && F5 == 0 && F6 == 0))
+					if((BadQualitySent == 0 && UncertainQualitySent == 0 && HiSent == 0 && LoSent == 0 && HiHiSent == 0 && LoLoSent == 0))
 						{
-						if((F7 == 0))
+						if((NormalSent == 0))
 							{
 							 Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client.OwnerObject,  Name,  "",  1,  Tag, Value);
-								F7 = 1;
+								NormalSent = 1;
 								}
 							}
 						else
 							{
-							F7 = 0;
+							NormalSent = 0;
 							}
 					}
 				}

@@ -59,13 +59,13 @@ using Krug.Clients.OPCClient.OPCClientHelpers;
 namespace Krugf694aac622b24908bcee0224f2248ef6
 {
 	 public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
-	{ int F1;
-        int F2;
-        int F3;
-        int F4;
-        int F5;
-        int F6;
-        int F7;
+	{ int BadQualitySent;
+        int UncertainQualitySent;
+        int HiSent;
+        int LoSent;
+        int HiHiSent;
+        int LoLoSent;
+        int NormalSent;
         const int NormalizationFromAnyState_and_Duration = 1;
         const int WarningOut_value_minus_Range_Hi = 2;
         const int WarningOut_value_minus_Range_Lo = 3;
@@ -253,34 +253,34 @@ if((this.Module.ArgumentEngine.GetArgument(new Guid("9f039fbf-d067-4d1e-a700-4dd
 			{
 if((!(StopOpros||Alarm_32Inh)))
 {if(OPCQualityUtilities.IsBadQuality(Quality))
-		 { if(F1==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningInSystem_unknown_value,Tag); F1=1;}}
-		else {F1=0;}
+		 { if(BadQualitySent==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningInSystem_unknown_value,Tag); BadQualitySent=1;}}
+		else {BadQualitySent=0;}
 
 if(OPCQualityUtilities.IsUncertainQuality(Quality))
-		 { if(F2==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningInSystem_uncertain_value,Tag); F2=1;}}
-		else {F2=0;}
-	if(F1==0&&F2==0)
+		 { if(UncertainQualitySent==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningInSystem_uncertain_value,Tag); UncertainQualitySent=1;}}
+		else {UncertainQualitySent=0;}
+	if(BadQualitySent==0&&UncertainQualitySent==0)
 	 {
 if(Value>=Hi&&Hi!=0&&(Value<HiHi||HiHi==0))
-		 { if(F3==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningOut_value_minus_Range_Hi,Tag,Value); F3=1;}}
-		else {F3=0;}
+		 { if(HiSent==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningOut_value_minus_Range_Hi,Tag,Value); HiSent=1;}}
+		else {HiSent=0;}
 
 if(Value<=Lo&&Lo!=0&&(Value>LoLo||LoLo==0))
-		 { if(F4==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningOut_value_minus_Range_Lo,Tag,Value); F4=1;}}
-		else {F4=0;}
+		 { if(LoSent==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,WarningOut_value_minus_Range_Lo,Tag,Value); LoSent=1;}}
+		else {LoSent=0;}
 
 if(Value>=HiHi&&HiHi!=0)
-		 { if(F5==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,AlarmOut_value_minus_Range_HiHi,Tag,Value); F5=1;}}
-		else {F5=0;}
+		 { if(HiHiSent==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,AlarmOut_value_minus_Range_HiHi,Tag,Value); HiHiSent=1;}}
+		else {HiHiSent=0;}
 
 if(Value<=LoLo&&LoLo!=0)
-		 { if(F6==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,AlarmOut_value_minus_Range_LoLo,Tag,Value); F6=1;}}
-		else {F6=0;}
+		 { if(LoLoSent==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,AlarmOut_value_minus_Range_LoLo,Tag,Value); LoLoSent=1;}}
+		else {LoLoSent=0;}
 	 }
 
-	if(F1==0&&F2==0&&F3==0&&F4==0&&F5==0&&F6==0)
-	 { if(F7==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,NormalizationFromAnyState_and_Duration,Tag,Value); F7=1;}}
-	else {F7=0;}
+	if(BadQualitySent==0&&UncertainQualitySent==0&&HiSent==0&&LoSent==0&&HiHiSent==0&&LoLoSent==0)
+	 { if(NormalSent==0) { AlarmServiceHelper.SendEvent(Client.OwnerObject,Name,string.Empty,NormalizationFromAnyState_and_Duration,Tag,Value); NormalSent=1;}}
+	else {NormalSent=0;}
 }			 
 			}
 		   catch(Exception exception) 
