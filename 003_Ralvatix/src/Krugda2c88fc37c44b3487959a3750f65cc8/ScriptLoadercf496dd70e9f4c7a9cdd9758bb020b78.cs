@@ -202,16 +202,7 @@ namespace Krugda2c88fc37c44b3487959a3750f65cc8
 		{
 			try
 			{
-				VolumeRectangle anObjectPresentation = this.Client;
-				string source = this.Name;
-				string category = string.Empty;
-				int eventType = 14;
-				object[] arguments = new object[]
-				{
-					Tag
-				};
-
-				Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(anObjectPresentation, source, category, eventType, arguments);
+				Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(this.Client, this.Name, string.Empty, 14, Tag);
 			}
 			catch (Exception ex)
 			{
