@@ -5,7 +5,7 @@ namespace Krugd012533e549e4dfb95cf25f981a65402
 		public void _KrugScriptLoad(global::Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-this.Client = (global::Krug.GraphicEngine.Primitives.Rectangle) (module.Client) as global::Krug.GraphicEngine.Primitives.Rectangle;
+this.Client = (global::Krug.GraphicEngine.Primitives.Rectangle)module.Client;
 this._LowerValue = ((global::Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues) Module.ArgumentEngine).GetBoundValue(new global::System.Guid("0462744f-c078-4ad2-9a88-8818f4b6f0e3"));
 this._OnReaction3cf0c3f2a3064fcca36f7dc9c3963002_Proxy = new global::Krug.Tools.Scripting.EventsBasedScripting.EventProxy(OnReaction3cf0c3f2a3064fcca36f7dc9c3963002);
 this._primitive = Module.Client.GetEventSourceInstance("_primitive") as global::Krug.GraphicEngine.Primitives.Rectangle;

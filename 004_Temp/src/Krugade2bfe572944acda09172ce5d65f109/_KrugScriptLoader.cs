@@ -74,7 +74,7 @@ namespace Krugade2bfe572944acda09172ce5d65f109
              {
                 InOutValuePairCollection _parametrs_ = new InOutValuePairCollection();
                    
-                                                                                                        string _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( (string) Client.Text,
+                                                                                                        string _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( Client.Text,
                  _TimeWindowWidthInUnit,    _parametrs_,    (IScriptModuleClient) Client,    new Guid( "0103ebaa-d5c4-462c-b3ed-37fb776acc6a" ) );
                     Client.Text =  _result_.ToString();
                 

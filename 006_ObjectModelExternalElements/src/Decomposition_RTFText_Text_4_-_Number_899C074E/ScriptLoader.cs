@@ -116,7 +116,7 @@ namespace Calnotec
             try
             {
                 Krug.GraphicEngine.Algorithms.InOutValuePairCollection inoutCollection0 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-                System.String output0 = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret((System.String) Client.Text, (Krug.Tools.Binding.BoundValue) _Number4, inoutCollection0, (Krug.Tools.Scripting.IScriptModuleClient) Client, new System.Guid("6e9e2943-6269-4a24-a4ef-f911e6838697"));
+                System.String output0 = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Number4, inoutCollection0, (Krug.Tools.Scripting.IScriptModuleClient) Client, new System.Guid("6e9e2943-6269-4a24-a4ef-f911e6838697"));
                 Client.Text = output0.ToString();
             }
             catch(System.Exception _e)
@@ -136,8 +136,8 @@ namespace Calnotec
                 Krug.Tools.AttributeValue attribute1_0 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object); attribute1_0.AsObject = 1;
                 Krug.Tools.AttributeValue attribute1_1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32); attribute1_1.AsInt32 = 1;
                 inoutCollection1.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(attribute1_0, attribute1_1));
-                Krug.GraphicEngine.VisibilityX output1 = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(((Krug.GraphicEngine.Primitive) Client).Visibility, (Krug.Tools.Binding.BoundValue) _Value, inoutCollection1, (Krug.Tools.Scripting.IScriptModuleClient) Client, new System.Guid("20d554f2-8971-4224-a786-4fb0c39b7138"));
-                ((Krug.GraphicEngine.Primitive) Client).Visibility = ((Krug.GraphicEngine.VisibilityX) output1);
+                Krug.GraphicEngine.VisibilityX output1 = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(((Krug.GraphicEngine.Primitive) Client).Visibility, _Value, inoutCollection1, (Krug.Tools.Scripting.IScriptModuleClient) Client, new System.Guid("20d554f2-8971-4224-a786-4fb0c39b7138"));
+                ((Krug.GraphicEngine.Primitive) Client).Visibility = output1;
             }
             catch(System.Exception _e)
             {

@@ -33,7 +33,7 @@ namespace Krug3fda62210399487d8152e4e88f37b471
                     get
 					{
 						if ((_Number9 == null)) return new AttributeValue(AttributeValue.TypeCode.Single).AsSingle;
-                		return(float)_Number9.GetValue().AsSingle;
+                		return _Number9.GetValue().AsSingle;
                     }
                     set
                     {
@@ -46,7 +46,7 @@ namespace Krug3fda62210399487d8152e4e88f37b471
                     get
 					{
 						if ((_Value == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
-                		return(bool)_Value.GetValue().AsBoolean;
+                		return _Value.GetValue().AsBoolean;
                     }
                     set
                     {

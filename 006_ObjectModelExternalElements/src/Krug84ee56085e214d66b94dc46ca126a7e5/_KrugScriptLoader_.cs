@@ -33,7 +33,7 @@ namespace Krug84ee56085e214d66b94dc46ca126a7e5
                     get
 					{
 						if ((_Number10 == null)) return new AttributeValue(AttributeValue.TypeCode.Single).AsSingle;
-                		return(float)_Number10.GetValue().AsSingle;
+                		return _Number10.GetValue().AsSingle;
                     }
                     set
                     {
@@ -46,7 +46,7 @@ namespace Krug84ee56085e214d66b94dc46ca126a7e5
                     get
 					{
 						if ((_Value == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
-                		return(bool)_Value.GetValue().AsBoolean;
+                		return _Value.GetValue().AsBoolean;
                     }
                     set
                     {

@@ -33,7 +33,7 @@ namespace Krugc056b84ad239452a919212e92631b1ec
                     get
 					{
 						if ((_Number12 == null)) return new AttributeValue(AttributeValue.TypeCode.Single).AsSingle;
-                		return(float)_Number12.GetValue().AsSingle;
+                		return _Number12.GetValue().AsSingle;
                     }
                     set
                     {
@@ -46,7 +46,7 @@ namespace Krugc056b84ad239452a919212e92631b1ec
                     get
 					{
 						if ((_Value == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
-                		return(bool)_Value.GetValue().AsBoolean;
+                		return _Value.GetValue().AsBoolean;
                     }
                     set
                     {

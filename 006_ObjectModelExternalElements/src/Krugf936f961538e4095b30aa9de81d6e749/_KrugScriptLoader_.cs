@@ -33,7 +33,7 @@ namespace Krugf936f961538e4095b30aa9de81d6e749
                     get
 					{
 						if ((_Number11 == null)) return new AttributeValue(AttributeValue.TypeCode.Single).AsSingle;
-                		return(float)_Number11.GetValue().AsSingle;
+                		return _Number11.GetValue().AsSingle;
                     }
                     set
                     {
@@ -46,7 +46,7 @@ namespace Krugf936f961538e4095b30aa9de81d6e749
                     get
 					{
 						if ((_Value == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
-                		return(bool)_Value.GetValue().AsBoolean;
+                		return _Value.GetValue().AsBoolean;
                     }
                     set
                     {

@@ -119,7 +119,7 @@ namespace Dormenix
 			try
 			{
 				InOutValuePairCollection TransformationArguments = new InOutValuePairCollection();
-				String __Преобразователь = AlgorithmBasicTransformString.FunctionExpressionDiscret((String)(Client.Text), _Value, TransformationArguments, Client, new Guid("2556c9a1-e74d-4a9f-b143-1fbf7013ed0f"));
+				String __Преобразователь = AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Value, TransformationArguments, Client, new Guid("2556c9a1-e74d-4a9f-b143-1fbf7013ed0f"));
 				Client.Text = __Преобразователь.ToString();
 				return;
 			}
@@ -143,8 +143,8 @@ namespace Dormenix
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)8}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)7}));
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)9}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)8}));
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)10}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)9}));
-				Color __Преобразователь = AlgorithmBasicTransformColor.FunctionExpressionDiscret((Color)(Client.TextColor), _Status_32Color, TransformationArguments, Client, new Guid("c0277ac7-4878-4caf-8d5b-0db56f682ded"));
-				Client.TextColor = (Color)(__Преобразователь);
+				Color __Преобразователь = AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.TextColor, _Status_32Color, TransformationArguments, Client, new Guid("c0277ac7-4878-4caf-8d5b-0db56f682ded"));
+				Client.TextColor = __Преобразователь;
 				return;
 			}
 			catch (Exception Error)
@@ -168,7 +168,7 @@ namespace Dormenix
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)9}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)8}));
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)10}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)9}));
 				Krug.GraphicEngine.VisibilityX __Преобразователь = AlgorithmBasicTransformVisibilityX.FunctionExpression(((Krug.GraphicEngine.Primitive)Client).Visibility, _Status_32Color, TransformationArguments, Client, new Guid("bd577732-5816-4e0b-961a-9094aebfcf5d"));
-				((Krug.GraphicEngine.Primitive)Client).Visibility = (Krug.GraphicEngine.VisibilityX)(__Преобразователь);
+				((Krug.GraphicEngine.Primitive)Client).Visibility = __Преобразователь;
 				return;
 			}
 			catch (Exception Error)

@@ -92,8 +92,8 @@ namespace Lanbevio
 			try
 			{
 				InOutValuePairCollection TransformationArguments = new InOutValuePairCollection();
-				Color __Преобразователь = AlgorithmBasicTransformColor.FunctionExpressionDiscret((Color)(Client.TextColor), _Value, TransformationArguments, Client, new Guid("9ad5a4b0-d591-4657-b29c-f9ae1fd55021"));
-				Client.TextColor = (Color)(__Преобразователь);
+				Color __Преобразователь = AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.TextColor, _Value, TransformationArguments, Client, new Guid("9ad5a4b0-d591-4657-b29c-f9ae1fd55021"));
+				Client.TextColor = __Преобразователь;
 				return;
 			}
 			catch (Exception Error)

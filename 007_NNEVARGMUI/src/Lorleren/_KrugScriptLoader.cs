@@ -95,7 +95,7 @@ namespace Lorleren
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)0}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)0}));
 				TransformationArguments.Add(new InOutValuePair(new AttributeValue(AttributeValue.TypeCode.Object) { AsObject = (Object)1}, new AttributeValue(AttributeValue.TypeCode.Int32) { AsInt32 = (Int32)1}));
 				Krug.Tools.Colors.BrushX __Преобразователь = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(((Krug.GraphicEngine.ClosedFigure)Client).FillBrush, _Value, TransformationArguments, Client, new Guid("1db71a4a-9995-4138-b0ad-03ffa1a1ae9c"));
-				((Krug.GraphicEngine.ClosedFigure)Client).FillBrush = (Krug.Tools.Colors.BrushX)(__Преобразователь);
+				((Krug.GraphicEngine.ClosedFigure)Client).FillBrush = __Преобразователь;
 				return;
 			}
 			catch (Exception Error)

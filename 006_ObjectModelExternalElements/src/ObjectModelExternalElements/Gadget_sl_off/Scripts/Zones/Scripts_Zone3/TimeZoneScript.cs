@@ -51,8 +51,8 @@ namespace Kruga21d0f8e1b614d908c14b06a974993e8
 		{
 			try {
 			Krug.GraphicEngine.Algorithms.InOutValuePairCollection _keysInOutValuePairCollection = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair((Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = false }), (Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 0 })));
-			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair((Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = true }), (Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 1 })));
+			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = false }, new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 0 }));
+			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = true }, new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 1 }));
 			Krug.Tools.Colors.BrushX _res = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(Client.FillBrush, _Value, _keysInOutValuePairCollection, Client, new System.Guid(@"a5c88a75-be7b-43dd-94df-05ebfec83a26"));
 			Client.FillBrush = _res;
 			} catch (Exception ex) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); }

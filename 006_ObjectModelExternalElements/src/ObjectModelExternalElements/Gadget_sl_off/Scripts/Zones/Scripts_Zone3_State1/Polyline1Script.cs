@@ -51,8 +51,8 @@ namespace Krug358255d656bd47af881436b09e524b14
 		{
 			try {
 			Krug.GraphicEngine.Algorithms.InOutValuePairCollection _keysInOutValuePairCollection = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair((Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = true }), (Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 0 })));
-			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair((Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = false }), (Krug.Tools.AttributeValue)(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 1 })));
+			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = true }, new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 0 }));
+			_keysInOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object) { AsObject = false }, new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32) { AsInt32 = 1 }));
 			System.Drawing.Color _res = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.LineColor, _Value, _keysInOutValuePairCollection, Client, new System.Guid(@"14ca970d-c1a4-4559-8bdf-adc55baa89bb"));
 			Client.LineColor = _res;
 			} catch (Exception ex) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); }

@@ -91,7 +91,7 @@ System.Boolean IsInversion = global::Krug.GraphicEngine.Algorithms.AlgorithmBasi
 
                     global::Krug.Tools.AttributeValue _tmpV5 = new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.AsBoolean);
                     _tmpV5.AsBoolean = !IsLightPenMode;
-                    IsLightPenMode = (System.Boolean)(_tmpV5.AsBoolean);
+                    IsLightPenMode = _tmpV5.AsBoolean;
 
             }
             catch (Exception _Exception)

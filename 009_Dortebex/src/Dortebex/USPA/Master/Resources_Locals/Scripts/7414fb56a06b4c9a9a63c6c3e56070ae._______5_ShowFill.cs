@@ -56,7 +56,7 @@ namespace Krug3139f5fd3f104a59b0a9893703573433
 
                     global::Krug.Tools.AttributeValue _tmpV0 = new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.AsBoolean);
                     _tmpV0.AsBoolean = !ShowFill;
-                    ShowFill = (System.Boolean)(_tmpV0.AsBoolean);
+                    ShowFill = _tmpV0.AsBoolean;
 
             }
             catch (Exception _Exception)
