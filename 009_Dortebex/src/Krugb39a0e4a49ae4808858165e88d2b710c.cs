@@ -64,18 +64,18 @@ namespace Krugb39a0e4a49ae4808858165e88d2b710c
 		{
 			try
 			{
-				InOutValuePairCollection ParentCollectionPairs = new InOutValuePairCollection();
+				InOutValuePairCollection pairs = new InOutValuePairCollection();
 				
-				var Value =
+				var text =
 							AlgorithmBasicTransformString.FunctionExpressionDiscret(
 								Client.Text,
 								_Name,
-								ParentCollectionPairs,
+								pairs,
 								Client,
 								new Guid("0434bcc6-059e-4e18-83c6-c0fdc8e372c8")
 								);
 								 			
-				Client.Text = Value.ToString();	
+				Client.Text = text.ToString();	
 			}
 			catch(Exception ex)
 			{

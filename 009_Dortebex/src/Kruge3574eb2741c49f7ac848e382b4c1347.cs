@@ -64,18 +64,18 @@ namespace Kruge3574eb2741c49f7ac848e382b4c1347
 		{
 			try
 			{
-				InOutValuePairCollection ParentCollectionPairs = new InOutValuePairCollection();
+				InOutValuePairCollection pairs = new InOutValuePairCollection();
 				
-				var Value =
+				var text =
 							AlgorithmBasicTransformString.FunctionExpressionDiscret(
 								Client.Text,
 								_Tag,
-								ParentCollectionPairs,
+								pairs,
 								Client,
 								new Guid("4004941b-754c-4a1e-bc1d-a841584a75a2")
 								);
 								 			
-				Client.Text = Value.ToString();	
+				Client.Text = text.ToString();	
 			}
 			catch(Exception ex)
 			{

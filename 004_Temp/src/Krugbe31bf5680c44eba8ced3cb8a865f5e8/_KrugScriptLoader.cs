@@ -83,7 +83,7 @@ namespace Krugbe31bf5680c44eba8ced3cb8a865f5e8
              {
                 InOutValuePairCollection _parametrs_ = new InOutValuePairCollection();
                    
-                                                                                                        string _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( (string) Client.Text,
+                                                                                                        string _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( Client.Text,
                  _LightPenDrawTime,    _parametrs_,    (IScriptModuleClient) Client,    new Guid( "eac79ec7-1db4-4ec3-922a-a0c118325e18" ) );
                     Client.Text =  _result_.ToString();
                 
@@ -98,17 +98,17 @@ namespace Krugbe31bf5680c44eba8ced3cb8a865f5e8
             try
              {
                 InOutValuePairCollection _parametrs_ = new InOutValuePairCollection();
-                       AttributeValue addOn1 = new AttributeValue( AttributeValue.TypeCode.Object );
-                addOn1.AsObject = 0;
-                AttributeValue addOn2 = new AttributeValue( AttributeValue.TypeCode.Int32 );
-                addOn2.AsInt32 = 0;
-                                                                                _parametrs_.Add ( new InOutValuePair ( addOn1, addOn2 ) );        
-                    AttributeValue addOn3 = new AttributeValue( AttributeValue.TypeCode.Object );
-                addOn3.AsObject = 1;
-                AttributeValue addOn4 = new AttributeValue( AttributeValue.TypeCode.Int32 );
-                addOn4.AsInt32 = 1;
-                                                                                _parametrs_.Add ( new InOutValuePair ( addOn3, addOn4 ) );        
-                                     Krug.GraphicEngine.VisibilityX _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression( (Krug.GraphicEngine.VisibilityX) Client.Visibility,
+                       AttributeValue in1 = new AttributeValue( AttributeValue.TypeCode.Object );
+                in1.AsObject = 0;
+                AttributeValue out1 = new AttributeValue( AttributeValue.TypeCode.Int32 );
+                out1.AsInt32 = 0;
+                                                                                _parametrs_.Add ( new InOutValuePair ( in1, out1 ) );        
+                    AttributeValue in2 = new AttributeValue( AttributeValue.TypeCode.Object );
+                in2.AsObject = 1;
+                AttributeValue out2 = new AttributeValue( AttributeValue.TypeCode.Int32 );
+                out2.AsInt32 = 1;
+                                                                                _parametrs_.Add ( new InOutValuePair ( in2, out2 ) );        
+                                     Krug.GraphicEngine.VisibilityX _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression( Client.Visibility,
                  _IsLightPenMode,    _parametrs_,    (IScriptModuleClient) Client,    new Guid( "e24b7569-d7d6-4aed-823c-06eb6ec026ec" ) );
                     Client.Visibility =  _result_;
                 

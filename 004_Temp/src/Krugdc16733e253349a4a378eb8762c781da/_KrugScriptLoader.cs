@@ -71,17 +71,17 @@ namespace Krugdc16733e253349a4a378eb8762c781da
             try
              {
                 InOutValuePairCollection _parametrs_ = new InOutValuePairCollection();
-                       AttributeValue addOn1 = new AttributeValue( AttributeValue.TypeCode.Object );
-                addOn1.AsObject = 0;
-                AttributeValue addOn2 = new AttributeValue( AttributeValue.TypeCode.Int32 );
-                addOn2.AsInt32 = 0;
-                                                                                _parametrs_.Add ( new InOutValuePair ( addOn1, addOn2 ) );        
-                    AttributeValue addOn3 = new AttributeValue( AttributeValue.TypeCode.Object );
-                addOn3.AsObject = 1;
-                AttributeValue addOn4 = new AttributeValue( AttributeValue.TypeCode.Int32 );
-                addOn4.AsInt32 = 1;
-                                                                                _parametrs_.Add ( new InOutValuePair ( addOn3, addOn4 ) );        
-                                     Krug.Tools.Colors.BrushX _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformBrushX.FunctionExpressionDiscret( (Krug.Tools.Colors.BrushX) Client.FillBrush,
+                       AttributeValue in1 = new AttributeValue( AttributeValue.TypeCode.Object );
+                in1.AsObject = 0;
+                AttributeValue out1 = new AttributeValue( AttributeValue.TypeCode.Int32 );
+                out1.AsInt32 = 0;
+                                                                                _parametrs_.Add ( new InOutValuePair ( in1, out1 ) );        
+                    AttributeValue in2 = new AttributeValue( AttributeValue.TypeCode.Object );
+                in2.AsObject = 1;
+                AttributeValue out2 = new AttributeValue( AttributeValue.TypeCode.Int32 );
+                out2.AsInt32 = 1;
+                                                                                _parametrs_.Add ( new InOutValuePair ( in2, out2 ) );        
+                                     Krug.Tools.Colors.BrushX _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformBrushX.FunctionExpressionDiscret( Client.FillBrush,
                  _IsLightPenMode,    _parametrs_,    (IScriptModuleClient) Client,    new Guid( "8c51c690-4a37-4b89-9f3f-7dd677da5b02" ) );
                     Client.FillBrush =  _result_;
                 
@@ -96,17 +96,17 @@ namespace Krugdc16733e253349a4a378eb8762c781da
             try
              {
                 InOutValuePairCollection _parametrs_ = new InOutValuePairCollection();
-                       AttributeValue addOn1 = new AttributeValue( AttributeValue.TypeCode.Object );
-                addOn1.AsObject = 0;
-                AttributeValue addOn2 = new AttributeValue( AttributeValue.TypeCode.Int32 );
-                addOn2.AsInt32 = 0;
-                                                                                _parametrs_.Add ( new InOutValuePair ( addOn1, addOn2 ) );        
-                    AttributeValue addOn3 = new AttributeValue( AttributeValue.TypeCode.Object );
-                addOn3.AsObject = 1;
-                AttributeValue addOn4 = new AttributeValue( AttributeValue.TypeCode.Int32 );
-                addOn4.AsInt32 = 1;
-                                                                                _parametrs_.Add ( new InOutValuePair ( addOn3, addOn4 ) );        
-                                     System.Drawing.Color _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret( (System.Drawing.Color) Client.LineColor,
+                       AttributeValue in1 = new AttributeValue( AttributeValue.TypeCode.Object );
+                in1.AsObject = 0;
+                AttributeValue out1 = new AttributeValue( AttributeValue.TypeCode.Int32 );
+                out1.AsInt32 = 0;
+                                                                                _parametrs_.Add ( new InOutValuePair ( in1, out1 ) );        
+                    AttributeValue in2 = new AttributeValue( AttributeValue.TypeCode.Object );
+                in2.AsObject = 1;
+                AttributeValue out2 = new AttributeValue( AttributeValue.TypeCode.Int32 );
+                out2.AsInt32 = 1;
+                                                                                _parametrs_.Add ( new InOutValuePair ( in2, out2 ) );        
+                                     System.Drawing.Color _result_ = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret( Client.LineColor,
                  _IsLightPenMode,    _parametrs_,    (IScriptModuleClient) Client,    new Guid( "ad4f9ebd-3bd2-46ae-a0ac-eded499e06dc" ) );
                     Client.LineColor =  _result_;
                 

@@ -66,9 +66,9 @@ namespace Krug2b791006bea44953930da02a1e39c448
         {
             try
             {
-                AttributeValue Alarm_32Inh = new AttributeValue(AttributeValue.TypeCode.Boolean);
-                Alarm_32Inh.AsBoolean = !this.Alarm_32Inh;
-                this.Alarm_32Inh = Alarm_32Inh.AsBoolean;
+                AttributeValue toggled = new AttributeValue(AttributeValue.TypeCode.Boolean);
+                toggled.AsBoolean = !this.Alarm_32Inh;
+                this.Alarm_32Inh = toggled.AsBoolean;
             }
             catch (Exception ex)
             {

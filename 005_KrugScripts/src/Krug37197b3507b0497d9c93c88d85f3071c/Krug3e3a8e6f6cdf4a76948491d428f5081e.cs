@@ -66,9 +66,9 @@ namespace Krug37197b3507b0497d9c93c88d85f3071c
         {
             try
             {
-                AttributeValue StopOpros = new AttributeValue(AttributeValue.TypeCode.Boolean);
-                StopOpros.AsBoolean = !this.StopOpros;
-                this.StopOpros = StopOpros.AsBoolean;
+                AttributeValue toggled = new AttributeValue(AttributeValue.TypeCode.Boolean);
+                toggled.AsBoolean = !this.StopOpros;
+                this.StopOpros = toggled.AsBoolean;
             }
             catch (Exception ex)
             {

@@ -119,8 +119,8 @@ namespace Krug0dd58569b16b4517b6af463fbf764fd4 {
                 AttributeValue item_3 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 item_3.AsInt32 = 1;
                 inOutValuePairCollection.Add(new InOutValuePair(item_2, item_3));
-                VisibilityX Value = AlgorithmBasicTransformVisibilityX.FunctionExpression(this.Client.Visibility, this._Value, inOutValuePairCollection, this.Client, new System.Guid("20d554f2-8971-4224-a786-4fb0c39b7138"));
-                this.Client.Visibility = Value;
+                VisibilityX visibility = AlgorithmBasicTransformVisibilityX.FunctionExpression(this.Client.Visibility, this._Value, inOutValuePairCollection, this.Client, new System.Guid("20d554f2-8971-4224-a786-4fb0c39b7138"));
+                this.Client.Visibility = visibility;
             }
             catch (System.Exception ex) {
                 Log.System.TraceData(TraceEventType.Warning, 0, ex);

@@ -177,11 +177,11 @@ void OnOnTransformationText(object sender,EventArgs e)
 
 try {
 if (true) {
-Krug.GraphicEngine.Algorithms.InOutValuePairCollection key = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+Krug.GraphicEngine.Algorithms.InOutValuePairCollection pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
 String value = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( 
  Client.Text, 
  _Number3, 
- key,
+ pairs,
  Client,
  new Guid(@"6e9e2943-6269-4a24-a4ef-f911e6838697"));
 
@@ -201,21 +201,21 @@ void OnOnTransformationVisibility(object sender,EventArgs e)
 
 try {
 if (true) {
-Krug.GraphicEngine.Algorithms.InOutValuePairCollection key = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+Krug.GraphicEngine.Algorithms.InOutValuePairCollection pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
 AttributeValue constantValue = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 constantValue.AsObject = 0;
 AttributeValue constantResultValue = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 constantResultValue.AsInt32 = 0;
-key.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue, constantResultValue));
+pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue, constantResultValue));
 AttributeValue constantValue_2 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 constantValue_2.AsObject = 1;
 AttributeValue constantResultValue_2 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 constantResultValue_2.AsInt32 = 1;
-key.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue_2, constantResultValue_2));
+pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue_2, constantResultValue_2));
 Krug.GraphicEngine.VisibilityX value = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression( 
  Client.Visibility, 
 _Value, 
- key,
+ pairs,
  Client,
  new Guid(@"20d554f2-8971-4224-a786-4fb0c39b7138"));
 

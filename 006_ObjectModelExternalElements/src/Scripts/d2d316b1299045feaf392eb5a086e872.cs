@@ -158,21 +158,21 @@ void OnOnTransformationVisibility(object sender,EventArgs e)
 
 try {
 if (true) {
-Krug.GraphicEngine.Algorithms.InOutValuePairCollection key = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+Krug.GraphicEngine.Algorithms.InOutValuePairCollection pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
 AttributeValue constantValue = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 constantValue.AsObject = 1;
 AttributeValue constantResultValue = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 constantResultValue.AsInt32 = 0;
-key.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue, constantResultValue));
+pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue, constantResultValue));
 AttributeValue constantValue_2 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 constantValue_2.AsObject = 0;
 AttributeValue constantResultValue_2 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 constantResultValue_2.AsInt32 = 1;
-key.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue_2, constantResultValue_2));
+pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(constantValue_2, constantResultValue_2));
 Krug.GraphicEngine.VisibilityX value = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression( 
  Client.Visibility, 
 _Value, 
- key,
+ pairs,
  Client,
  new Guid(@"11cfde5d-67ce-465f-a24f-97eb7e209680"));
 

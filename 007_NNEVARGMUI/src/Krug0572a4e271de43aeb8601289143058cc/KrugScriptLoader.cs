@@ -76,16 +76,16 @@ namespace Krug0572a4e271de43aeb8601289143058cc
 		{
 			try
 			{
-				var I = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-				var System_String_value =
+				var pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+				var text =
 					 AlgorithmBasicTransformString.FunctionExpressionDiscret(
 						 Client.Text,
 						 _Tag,
-						 I,
+						 pairs,
 						 Client,
 					 new System.Guid("4da97fde-e79a-468a-bcf4-29bfb47375cc"));
 
-				Client.Text = System_String_value.ToString();
+				Client.Text = text.ToString();
 			}
 			catch (Exception Exc)
 			{

@@ -76,16 +76,16 @@ namespace Krugf255799a691c47cca00ea46640f695fe
 		{
 			try
 			{
-				var I = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-				var System_String_value =
+				var pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+				var text =
 					 AlgorithmBasicTransformString.FunctionExpressionDiscret(
 						 Client.Text,
 						 _Value,
-						 I,
+						 pairs,
 						 Client,
 					 new System.Guid("2556c9a1-e74d-4a9f-b143-1fbf7013ed0f"));
 
-				Client.Text = System_String_value.ToString();
+				Client.Text = text.ToString();
 			}
 			catch (Exception Exc)
 			{

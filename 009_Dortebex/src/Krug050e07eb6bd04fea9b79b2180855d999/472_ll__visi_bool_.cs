@@ -98,8 +98,8 @@ namespace Krug050e07eb6bd04fea9b79b2180855d999
 				var _value_2 = new AttributeValue(AttributeValue.TypeCode.Int32);
 				_value_2.AsInt32 = 1;
 				_inOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_key_2,_value_2));
-				var Visibility = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _IsLightPenSet, _inOutValuePairCollection, Client ,new Guid("d51ddf91-e0d0-4629-9adb-15c2dbde386f"));
-				Client.Visibility = Visibility;
+				var visibility = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _IsLightPenSet, _inOutValuePairCollection, Client ,new Guid("d51ddf91-e0d0-4629-9adb-15c2dbde386f"));
+				Client.Visibility = visibility;
 				}
 			catch (Exception ex)
 			{

@@ -192,8 +192,8 @@ namespace Krugaa1e4f491b874fb6bd22956469e50234
 				_value_10.AsInt32 = 9;
 				_inOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_key_10,_value_10));
 
-				var Color = AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.TextColor, _Status_32Color, _inOutValuePairCollection, Client ,new Guid("fafe6952-fc80-479c-8b37-c29e88d3aae3"));
-				Client.TextColor = Color;
+				var textColor = AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.TextColor, _Status_32Color, _inOutValuePairCollection, Client ,new Guid("fafe6952-fc80-479c-8b37-c29e88d3aae3"));
+				Client.TextColor = textColor;
 				}
 			catch (Exception ex)
 			{
@@ -267,8 +267,8 @@ namespace Krugaa1e4f491b874fb6bd22956469e50234
 				var _value_10 = new AttributeValue(AttributeValue.TypeCode.Int32);
 				_value_10.AsInt32 = 9;
 				_inOutValuePairCollection.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_key_10,_value_10));
-				var Visibility = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Status_32Color, _inOutValuePairCollection, Client ,new Guid("7060654b-2f71-4fab-a0ee-aa67d9739b0f"));
-				Client.Visibility = Visibility;
+				var visibility = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Status_32Color, _inOutValuePairCollection, Client ,new Guid("7060654b-2f71-4fab-a0ee-aa67d9739b0f"));
+				Client.Visibility = visibility;
 				}
 			catch (Exception ex)
 			{

@@ -112,11 +112,11 @@ namespace Krug0303a0129a124ea09e308071a37db10d
 			try 
 			{
 				InOutValuePairCollection pairs = new InOutValuePairCollection(); 
-						string ss = AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, 
+						string text = AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, 
 					_Number13, 
 				pairs, 
 			Client, 
-		new Guid("6e9e2943-6269-4a24-a4ef-f911e6838697")); Client.Text = ss.ToString();	
+		new Guid("6e9e2943-6269-4a24-a4ef-f911e6838697")); Client.Text = text.ToString();	
 			}
 			catch (Exception ex)
 			{
@@ -136,12 +136,12 @@ namespace Krug0303a0129a124ea09e308071a37db10d
 					from.AsObject = 1;
 				AttributeValue to = new AttributeValue(AttributeValue.TypeCode.Int32);
 					to.AsInt32 = 1;
-				pairs.Add(new InOutValuePair(from, to)); }	VisibilityX ss = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, 
+				pairs.Add(new InOutValuePair(from, to)); }	VisibilityX visibility = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, 
 					_Value, 
 				pairs, 
 			Client, 
 		new Guid("20d554f2-8971-4224-a786-4fb0c39b7138")); 
-			Client.Visibility = ss; 
+			Client.Visibility = visibility; 
 
 			}
 			catch (Exception ex)

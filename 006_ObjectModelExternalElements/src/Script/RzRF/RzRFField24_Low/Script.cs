@@ -85,8 +85,8 @@ Client = (Krug.GraphicEngine.Primitives.RtfText)module.Client;
                 #region event body
                 Krug.GraphicEngine.Algorithms.InOutValuePairCollection Additional_In_Out_Parameters = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
 
-                string t = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text,_Number10,Additional_In_Out_Parameters,Client,new System.Guid("6e9e2943-6269-4a24-a4ef-f911e6838697"));
-                Client.Text = t.ToString();
+                string text = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text,_Number10,Additional_In_Out_Parameters,Client,new System.Guid("6e9e2943-6269-4a24-a4ef-f911e6838697"));
+                Client.Text = text.ToString();
                 #endregion
             }
             catch (Exception ex)
@@ -112,8 +112,8 @@ Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warnin
                     Attribute4.AsInt32 = 1;
                     Additional_In_Out_Parameters.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Attribute3, Attribute4));
 
-                Krug.GraphicEngine.VisibilityX t = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility,_Value,Additional_In_Out_Parameters,Client,new System.Guid("20d554f2-8971-4224-a786-4fb0c39b7138"));
-                Client.Visibility = t;
+                Krug.GraphicEngine.VisibilityX visibility = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility,_Value,Additional_In_Out_Parameters,Client,new System.Guid("20d554f2-8971-4224-a786-4fb0c39b7138"));
+                Client.Visibility = visibility;
                 #endregion
 
             }

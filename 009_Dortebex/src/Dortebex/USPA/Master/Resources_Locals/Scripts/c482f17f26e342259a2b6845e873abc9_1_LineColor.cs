@@ -55,9 +55,9 @@ namespace Krug4cad36efb8e44b95b6988bb0477ff2d9
             {
 
                     global::Krug.GraphicEngine.Algorithms.InOutValuePairCollection _tmpV0 = new global::Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-System.Drawing.Color LineColor = global::Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret(((global::Krug.GraphicEngine.Figure)Client).LineColor, _LineColor, _tmpV0, Client, new System.Guid("c01edcbe-d265-46eb-9f07-7f477060d27d"));
+System.Drawing.Color lineColor = global::Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret(((global::Krug.GraphicEngine.Figure)Client).LineColor, _LineColor, _tmpV0, Client, new System.Guid("c01edcbe-d265-46eb-9f07-7f477060d27d"));
 
-                ((global::Krug.GraphicEngine.Figure)Client).LineColor = LineColor;
+                ((global::Krug.GraphicEngine.Figure)Client).LineColor = lineColor;
 
             }
             catch (Exception _Exception)

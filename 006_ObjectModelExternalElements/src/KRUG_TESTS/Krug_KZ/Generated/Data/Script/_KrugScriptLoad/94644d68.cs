@@ -76,23 +76,23 @@ namespace Krugd9be2487200b471abef278d6a2fa836c
 			try {
 				
 			var lut = new InOutValuePairCollection();
-			var ios = new AttributeValue(AttributeValue.TypeCode.String);
-			ios.AsObject = false;
-			var ion = new AttributeValue(AttributeValue.TypeCode.Int32);
-			ion.AsInt32 = 0;
-			lut.Add(new InOutValuePair(ios, ion));
-			var ios2 = new AttributeValue(AttributeValue.TypeCode.String);
-			ios2.AsObject = true;
-			var ion2 = new AttributeValue(AttributeValue.TypeCode.Int32);
-			ion2.AsInt32 = 1;
-			lut.Add(new InOutValuePair(ios2, ion2));
-			Krug.Tools.Colors.BrushX res9 = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret((Client).FillBrush, _Value, lut, Client, new Guid("31f6d5e3-86ae-4ca7-9add-a61f1b4a59a1"));
-			(Client).FillBrush =res9;
+			var in1 = new AttributeValue(AttributeValue.TypeCode.String);
+			in1.AsObject = false;
+			var out1 = new AttributeValue(AttributeValue.TypeCode.Int32);
+			out1.AsInt32 = 0;
+			lut.Add(new InOutValuePair(in1, out1));
+			var in2 = new AttributeValue(AttributeValue.TypeCode.String);
+			in2.AsObject = true;
+			var out2 = new AttributeValue(AttributeValue.TypeCode.Int32);
+			out2.AsInt32 = 1;
+			lut.Add(new InOutValuePair(in2, out2));
+			Krug.Tools.Colors.BrushX brush = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret((Client).FillBrush, _Value, lut, Client, new Guid("31f6d5e3-86ae-4ca7-9add-a61f1b4a59a1"));
+			(Client).FillBrush =brush;
 
 			
-			} catch(Exception jf)
+			} catch(Exception ex)
 			{
-				Log.System.TraceData(TraceEventType.Warning, 0, jf);
+				Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
 		}
 	

@@ -79,9 +79,9 @@ namespace Krugbf758723405841c7b5c9afa65fbf8143
 			Listanie = (Listanie + 1f);
 
 			}
-			} catch(Exception jf)
+			} catch(Exception ex)
 			{
-				Log.System.TraceData(TraceEventType.Warning, 0, jf);
+				Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
 		}
 	

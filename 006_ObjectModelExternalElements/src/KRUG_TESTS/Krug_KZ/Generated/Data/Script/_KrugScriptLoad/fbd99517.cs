@@ -79,9 +79,9 @@ namespace Krug4a875e9c84f14741b80cf8af948af9be
 			Listanie = (Listanie - 1f);
 
 			}
-			} catch(Exception jf)
+			} catch(Exception ex)
 			{
-				Log.System.TraceData(TraceEventType.Warning, 0, jf);
+				Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
 		}
 	
